@@ -1,0 +1,90 @@
+using System.Linq;
+using System.Collections.Generic;
+
+using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Payroll;
+using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Base;
+
+namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Payroll
+{
+    /// <summary>
+    /// Pay Slip Form Data View Model
+    /// </summary>
+    public class FormPaySlipSummaryDataViewModel : FormDataViewModel<FormPaySlipSummaryDataModel>
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Create an instance of the FormPaySlipSummaryDataViewModel class.
+        /// </summary>
+        /// <param name="context">The running context</param>
+        public FormPaySlipSummaryDataViewModel(IRFCompanyDataContext context)
+            : this(context, null)
+        {
+        }
+
+        /// <summary>
+        /// Create an instance of the FormPaySlipSummaryDataViewModel class.
+        /// </summary>
+        /// <param name="context">The running context</param>
+        /// <param name="dataParameterCollection">The data parameter</param>
+        public FormPaySlipSummaryDataViewModel(IRFServiceContext context, RFDataParameterCollection dataParameterCollection)
+            : base(context, dataParameterCollection)
+        {
+        }
+
+        /// <summary>
+        /// Create an instance of the FormPaySlipSummaryDataViewModel class.
+        /// </summary>
+        /// <param name="context">The running context</param>
+        /// <param name="dataParameterCollection">The data parameter</param>
+        /// <param name="dataModel">The data model</param>
+        public FormPaySlipSummaryDataViewModel(IRFServiceContext context, RFDataParameterCollection dataParameterCollection, FormPaySlipSummaryDataModel dataModel)
+            : base(context, dataParameterCollection, dataModel)
+        {
+        }
+
+        #endregion
+
+        #region Data Service Implementation
+
+        /// <summary>
+        /// Get the dummy data model
+        /// </summary>
+        /// <returns>The instance of FormPaySlipSummaryDataModel</returns>
+        protected override FormPaySlipSummaryDataModel GetDummyDataModel(RFDataParameterCollection dataParameters)
+        {
+            // No sample model, so Dummy mode shows this form with no data.
+            return null;
+        }
+
+        #endregion
+
+        #region IFormDataProvider<FormPaySlipSummaryDataModel> Members
+
+        /// <summary>
+        /// Gets a form data model that are specfic to this view
+        /// </summary>
+        /// <param name="dataParameters">Data parameters</param>
+        /// <returns>The instance of the data context</returns>
+        public override IEnumerable<FormPaySlipSummaryDataModel> GetFormDataModels(IEnumerable<FormDataParams> dataParameters)
+        {
+            if (dataParameters != null)
+            {
+                // Each parameter's RecordId is taken as an employee pay id; order and duplicates
+                // are passed on unchanged.
+                int[] employeePayIds = dataParameters.Select(p => p.RecordId).ToArray();
+                var repository = new FormDataModelRepository(this.Context);
+                // A new repository per call, bound to this view model's context.
+                return repository.GetPaySlipSummaryDataModel(employeePayIds);
+            }
+
+            // Null parameters give null, not an empty sequence, so callers must check for null.
+            return null;
+        }
+
+        #endregion
+    }
+}

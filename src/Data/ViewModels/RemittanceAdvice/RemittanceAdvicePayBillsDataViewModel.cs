@@ -1,0 +1,74 @@
+using System.Linq;
+using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.API.Core.Views;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.RemittanceAdvice;
+using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Base;
+
+namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.RemittanceAdvice
+{
+   /// <summary>
+   /// Feeds remittance advices for paid bills, one model per record id passed in.
+   /// </summary>
+   public class RemittanceAdvicePayBillsDataViewModel :
+       FormDataViewModel<FormRemittanceAdviceDataModel>
+    {
+        /// <summary>
+        /// Constructor for Design and Preview mode when the data model is not exist yet
+        /// </summary>
+        /// <param name="context">The DisplayContext</param>
+        public RemittanceAdvicePayBillsDataViewModel(IRFCompanyDataContext context)
+            : this(context, null)
+        {
+        }
+
+        /// <summary>
+        /// Constructor for Print mode when the data model is not available yet
+        /// </summary>
+        /// <param name="context">The DisplayContext</param> 
+        /// <param name="dataParameterCollection">Document Parameters</param>
+        public RemittanceAdvicePayBillsDataViewModel(IRFServiceContext context, RFDataParameterCollection dataParameterCollection)
+            : base(context, dataParameterCollection)
+        {
+
+        }
+
+        /// <summary>
+        /// Constructor for Print mode when the data model is already available
+        /// This constructor is called by the Form factory at the time when we are ready to render the form, the data model is mostly like to exist at that time
+        /// </summary>
+        /// <param name="context">The DisplayContext</param> 
+        /// <param name="dataParameterCollection">Document Parameters</param>
+        /// <param name="dataModel">An instance of a form data model</param>
+        public RemittanceAdvicePayBillsDataViewModel(IRFServiceContext context, RFDataParameterCollection dataParameterCollection, FormRemittanceAdviceDataModel dataModel)
+            : base(context, dataParameterCollection, dataModel)
+        {
+        }
+
+        /// <summary>
+        /// Only Design mode gets sample data; other modes get null.
+        /// </summary>
+        protected override FormRemittanceAdviceDataModel GetDummyDataModel(RFDataParameterCollection dataParameters)
+        {
+            return Mode == ViewMode.Design
+                ? new FormDataModelRepository(Context).GetRemittanceAdvicePayBillsDummyDataModel()
+                : null;
+        }
+
+        /// <summary>
+        /// Every parameter contributes its record id, whatever its concrete type.
+        /// </summary>
+        public override System.Collections.Generic.IEnumerable<FormRemittanceAdviceDataModel> GetFormDataModels(
+            System.Collections.Generic.IEnumerable<FormDataParams> dataParameters)
+        {
+            // A null parameter list yields null; an empty list still reaches the repository with
+            // no ids.
+            if (dataParameters == null) { return null; }
+
+            // Ids are passed in parameter order and duplicates are kept as they are.
+            var formIds = dataParameters.Select(p => p.RecordId).ToArray();
+            return new FormDataModelRepository(Context).GetRemittanceAdvicePayBillsDataModel(formIds);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.ComponentModel;
+using System.ComponentModel.Composition;
+using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.API.Forms;
+using VALNEVIK.Huxley.RF.API.FormTemplates;
+using VALNEVIK.Huxley.RF.Data.LongRunningTasks;
+using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices.TimeBilling;
+using VALNEVIK.Huxley.RF.Forms.MAF;
+using VALNEVIK.Huxley.RF.Forms.Views.Invoices.TimeBilling;
+using VALNEVIK.Huxley.RF.Resources;
+using VALNEVIK.Huxley.RF.Resources.Invoices;
+using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
+
+namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.TimeBilling
+{
+	/// <summary>
+	/// ViewModel class for TimeBilling - MPowered Tax Exclusive Invoices.
+	/// </summary>
+	[Localizable(false)]
+	public class TimeBillingMPoweredTaxExclusiveInvoiceWorkspaceViewModel : FormWorkspaceViewModel<TimeBillingMPoweredTaxExclusiveInvoiceFormView, FormTimeBillingInvoiceDataViewModel>
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="TimeBillingMPoweredTaxExclusiveInvoiceWorkspaceViewModel"/> class.
+		/// </summary>
+		public TimeBillingMPoweredTaxExclusiveInvoiceWorkspaceViewModel() : this(null, null)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="TimeBillingMPoweredTaxExclusiveInvoiceWorkspaceViewModel" /> class.
+		/// </summary>
+		/// <param name="context">The context.</param>
+		/// <param name="dataParameters">The data parameter collection.</param>
+		public TimeBillingMPoweredTaxExclusiveInvoiceWorkspaceViewModel(IRFServiceContext context, RFDataParameterCollection dataParameters): base(context, dataParameters)
+		{
+		}
+
+		/// <summary>
+		/// Gets the form template type.
+		/// </summary>
+		/// <value>
+		/// The form template type.
+		/// </value>
+		public override FormTemplateType FormTemplate => FormTemplateType.TimeBillingInvoiceMPoweredTaxExclusive;
+
+		/// <summary>
+		/// Gets the name.
+		/// </summary>
+		/// <value>
+		/// The name.
+		/// </value>
+		public override string Name => ResxReader.Resxs.TimeBillingInvoiceMPoweredTaxExclusiveFormName;
+		/// <summary>
+		/// Gets the description.
+		/// </summary>
+		/// <value>
+		/// The description.
+		/// </value>
+		public override string Description => ResxReader.Resxs.TimeBillingInvoiceMPoweredTaxExclusiveFormDescription;
+	}
+}

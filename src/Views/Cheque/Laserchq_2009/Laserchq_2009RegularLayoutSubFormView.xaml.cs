@@ -1,0 +1,23 @@
+using System.Windows;
+
+namespace VALNEVIK.Huxley.RF.Forms.Views.Cheque.Laserchq_2009
+{
+    /// <summary>
+    /// Interaction logic for LaserCheque2009RegularLayoutSubFormView.xaml
+    /// </summary>
+    public partial class Laserchq_2009RegularLayoutSubFormView : RegularChequeLayoutSubFormView
+    {
+        #region Constructor
+
+        /// <summary>
+        /// InitializeComponent creates the named labels declared in the markup; they stay null if
+        /// it is skipped.
+        /// </summary>
+        public Laserchq_2009RegularLayoutSubFormView()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows;
+using VALNEVIK.Huxley.RF.Forms.Views.Base;
+using VALNEVIK.Huxley.RF.Forms.Controllers.Invoices.Item;
+using VALNEVIK.Huxley.RF.Forms.Helpers;
+using VALNEVIK.Huxley.RF.Forms.Model.Base;
+using VALNEVIK.Huxley.RF.Forms.Model.Invoices.Item;
+using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
+using VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.Item;
+
+namespace VALNEVIK.Huxley.RF.Forms.Views.Invoices.Item
+{
+    /// <summary>
+    /// Interaction logic for ItemPrePrintedPackingSlipInvoiceFormView.xaml
+    /// </summary>
+    public partial class ItemPrePrintedPackingSlipInvoiceFormView : FormView
+    {
+        /// <summary>
+        /// Builds the preprinted packing slip view with the same four labels as the preprinted
+        /// invoice layout.
+        /// </summary>
+        public ItemPrePrintedPackingSlipInvoiceFormView()
+        {
+            // Creates the labels from the XAML; this layout has no salesperson field.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+using VALNEVIK.Huxley.RF.Forms.Controls;
+using VALNEVIK.Huxley.RF.Forms.Resources;
+using VALNEVIK.Huxley.RF.Forms.Views.Base;
+using System.Windows;
+
+namespace VALNEVIK.Huxley.RF.Forms.Views.RemittanceAdvice {
+	public partial class RemittanceAdviceSpendMoneyFormView : FormView {
+		public RemittanceAdviceSpendMoneyFormView() {
+			// Named elements are null until InitializeComponent has run, so later constructor code
+			// must follow it.
+			this.InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALNEVIK.Huxley.RF.Forms.Views.Base;
+
+namespace VALNEVIK.Huxley.RF.Forms.Views.Statements
+{
+    /// <summary>
+    /// Interaction logic for PlainPaperStatementInvoiceFormView.xaml
+    /// </summary>
+    public partial class PlainPaperStatementInvoiceFormView : FormView
+    {
+        /// <summary>
+        /// Layout lives entirely in the paired XAML; this class only adds the FormView base type.
+        /// </summary>
+        public PlainPaperStatementInvoiceFormView()
+        {
+            // Named elements are null until InitializeComponent has run, so later constructor code
+            // must follow it.
+            InitializeComponent();
+        }
+    }
+}
