@@ -1,15 +1,15 @@
-namespace VALNEVIK.Brivodex.RF.Forms.Data.ViewModels.Invoices
+namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices
 {
     using System.Collections.Generic;
     using System.Linq;
 
-    using VALNEVIK.Brivodex.RF.API.Core.Models;
-    using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
-    using VALNEVIK.Brivodex.RF.API.Core.Views;
-    using VALNEVIK.Brivodex.RF.API.FormTemplates.Parameters.Invoices;
-    using VALNEVIK.Brivodex.RF.Data.Models.DataModelsService;
-    using VALNEVIK.Brivodex.RF.Data.Models.FormsDataModels.Invoices.Item;
-    using VALNEVIK.Brivodex.RF.Forms.Data.ViewModels.Base;
+    using VALNEVIK.Huxley.RF.API.Core.Models;
+    using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+    using VALNEVIK.Huxley.RF.API.Core.Views;
+    using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices;
+    using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+    using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Invoices.Item;
+    using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Base;
 
     /// <summary>
     /// The form payment options invoice item data view model.

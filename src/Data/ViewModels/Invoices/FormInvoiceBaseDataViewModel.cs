@@ -1,11 +1,11 @@
-namespace VALNEVIK.Brivodex.RF.Forms.Data.ViewModels.Invoices
+namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices
 {
     using System.Diagnostics.CodeAnalysis;
 
-    using VALNEVIK.Brivodex.RF.API.Core.Models;
-    using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
-    using VALNEVIK.Brivodex.RF.Data.Models.FormsDataModels.Invoices;
-    using VALNEVIK.Brivodex.RF.Forms.Data.ViewModels.Base;
+    using VALNEVIK.Huxley.RF.API.Core.Models;
+    using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+    using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Invoices;
+    using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Base;
 
     /// <summary>
     /// The form invoice base data view model.
