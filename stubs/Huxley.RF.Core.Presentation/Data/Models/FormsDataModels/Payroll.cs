@@ -1,0 +1,22 @@
+// Stand-in for the host application that loads the form designer module: only the members the module calls.
+using VALNEVIK.Huxley.RF.API.Core.Models;
+
+namespace VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Payroll
+{
+    public class FormPaySlipSummaryDataModel : IRFDataModel
+    {
+    }
+
+    public class FormPaySlipSummaryMYOBBDataModel : IRFDataModel
+    {
+    }
+
+    public class FormPaymentSummaryDataModel : IRFDataModel
+    {
+    }
+
+    public class FormPaymentSummaryEtpDataModel : IRFDataModel
+    {
+    }
+
+}

@@ -1,0 +1,18 @@
+// Stand-in for the host application that loads the form designer module: only the members the module calls.
+using VALNEVIK.Huxley.RF.API.Core.Models;
+
+namespace VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.PurchaseOrders
+{
+    public class FormItemPurchaseOrderDataModel : IRFDataModel
+    {
+    }
+
+    public class FormProfessionalPurchaseOrderDataModel : IRFDataModel
+    {
+    }
+
+    public class FormServicePurchaseOrderDataModel : IRFDataModel
+    {
+    }
+
+}

@@ -1,0 +1,13 @@
+// Stand-in for the host application that loads the form designer module: only the members the module calls.
+
+namespace VALNEVIK.Huxley.API.Configuration
+{
+    public interface IProductProfile
+    {
+    }
+
+    public enum ComplianceRegion
+    {
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for the host application that loads the form designer module: only the members the module calls.
+
+namespace VALNEVIK.Huxley.API.Entities
+{
+    public interface ICustomForm
+    {
+    }
+
+}
