@@ -22,7 +22,6 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Adorners;
 using VALNEVIK.Huxley.RF.Core.Presentation.SelectionService;
 using VALNEVIK.Huxley.RF.Core.Presentation.Components;
 using System.Windows.Data;
-using VALNEVIK.Huxley.RF.Forms.Views.Print;
 using Huxley.Utilities.DIC;
 using VALNEVIK.Huxley.RF.Core.Presentation.ExceptionHandling;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.LocalisationService;
@@ -44,7 +43,6 @@ using VALNEVIK.Huxley.RF.Core.NativeScriptParsing.Components;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.ViewParsing;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.Action;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.LookUp;
-using VALNEVIK.Huxley.RF.Forms.LocalisationService;
 
 namespace VALNEVIK.Huxley.RF.Forms.Controls
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using VALNEVIK.Huxley.RF.Core.Data.Extensions;
 using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Forms.Controls;
-using VALNEVIK.Huxley.RF.Forms.Controls.Extensions;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.Documents

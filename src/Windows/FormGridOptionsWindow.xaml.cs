@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using VALNEVIK.Huxley.RF.API.Core.Services;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Base;
-using VALNEVIK.Huxley.RF.Forms.Models;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.Windows

@@ -22,7 +22,6 @@ using VALNEVIK.Huxley.RF.Forms;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels;
 using VALNEVIK.Huxley.RF.Forms.Documents;
 using VALNEVIK.Huxley.RF.Forms.Serialization;
-using VALNEVIK.Huxley.RF.Forms.Services;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 using VALNEVIK.Huxley.RF.Resources.Languages;
 using VALNEVIK.Huxley.UI.Utilities;

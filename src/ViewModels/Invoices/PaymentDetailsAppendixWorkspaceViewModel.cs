@@ -9,13 +9,10 @@ using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels;
 using VALNEVIK.Huxley.RF.Data.Models.FormsFramework_Error_Handling;
 using VALNEVIK.Huxley.RF.Data.Requests.Items;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices;
-using VALNEVIK.Huxley.RF.Forms.ErrorHandling;
 using VALNEVIK.Huxley.RF.Forms.MAF;
 using VALNEVIK.Huxley.RF.Forms.Views.Invoices;
 using VALNEVIK.Huxley.RF.Resources;
 using VALNEVIK.Huxley.RF.Utilities;
-using VALNEVIK.Huxley.RF.Forms.Reports.Invoices;
-using VALNEVIK.Huxley.RF.Forms.DataViewModels;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices

@@ -9,7 +9,6 @@ using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels;
 using VALNEVIK.Huxley.RF.Data.Models.FormsFramework_Error_Handling;
 using VALNEVIK.Huxley.RF.Data.Requests.MailingLabels;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.MailingLabels;
-using VALNEVIK.Huxley.RF.Forms.ErrorHandling;
 using VALNEVIK.Huxley.RF.Forms.MAF;
 using VALNEVIK.Huxley.RF.Forms.Views.MailingLabels;
 using VALNEVIK.Huxley.RF.Resources;

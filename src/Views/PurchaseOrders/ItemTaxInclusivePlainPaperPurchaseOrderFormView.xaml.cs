@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using VALNEVIK.Huxley.RF.Forms.Controls;
-using VALNEVIK.Huxley.RF.Forms.Resources;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.Views.PurchaseOrders

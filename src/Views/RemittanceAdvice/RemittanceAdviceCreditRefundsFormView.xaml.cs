@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using VALNEVIK.Huxley.RF.Forms.Controls;
-using VALNEVIK.Huxley.RF.Forms.Resources;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.Views.RemittanceAdvice {

@@ -9,7 +9,6 @@ using VALNEVIK.Huxley.RF.Forms.Views.Cheque.ContinuousFeedCheque;
 using System;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
-using VALNEVIK.Huxley.RF.Forms.Services;
 using VALNEVIK.Huxley.RF.API.Core.Services;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Cheque.ContinuousFeedCheque

@@ -6,7 +6,6 @@ using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Cheque;
-using VALNEVIK.Huxley.RF.Forms.Services;
 using VALNEVIK.Huxley.RF.Forms.Serialization;
 using VALNEVIK.Huxley.RF.Forms.Views.Cheque;
 using VALNEVIK.Huxley.RF.Forms.Views.Cheque.LaserPay_2009;

@@ -1,9 +1,5 @@
 using System.Windows;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
-using VALNEVIK.Huxley.RF.Forms.Controllers.Invoices.Item;
-using VALNEVIK.Huxley.RF.Forms.Helpers;
-using VALNEVIK.Huxley.RF.Forms.Model.Base;
-using VALNEVIK.Huxley.RF.Forms.Model.Invoices.Item;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.Item;
 

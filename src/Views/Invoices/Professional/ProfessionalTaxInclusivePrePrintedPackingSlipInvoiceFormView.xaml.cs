@@ -1,9 +1,5 @@
 using System.Windows;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
-using VALNEVIK.Huxley.RF.Forms.Controllers.Invoices.Professional;
-using VALNEVIK.Huxley.RF.Forms.Helpers;
-using VALNEVIK.Huxley.RF.Forms.Model.Base;
-using VALNEVIK.Huxley.RF.Forms.Model.Invoices.Professional;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.Professional;
 
