@@ -2,6 +2,10 @@
 
 namespace VALNEVIK.Huxley.RF.Core.Presentation
 {
+    public class RFPageMargin
+    {
+    }
+
     public class RFControlCollectionChangedEventAgrs : System.EventArgs
     {
     }

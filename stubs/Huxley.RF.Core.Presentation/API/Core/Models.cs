@@ -1,5 +1,4 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
-
 namespace VALNEVIK.Huxley.RF.API.Core.Models
 {
     public interface IRFServiceContext
@@ -14,12 +13,10 @@ namespace VALNEVIK.Huxley.RF.API.Core.Models
     {
     }
 
-    public class RFDataParameterCollection
-    {
-    }
-
+    /// <summary>
+    /// The parameters of one record that a form prints.
+    /// </summary>
     public class FormDataParams
     {
     }
-
 }

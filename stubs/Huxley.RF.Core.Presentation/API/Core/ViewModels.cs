@@ -1,9 +1,17 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
+using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 
 namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
 {
+    /// <summary>
+    /// The parameters a workspace is opened with.
+    /// </summary>
+    public class RFDataParameterCollection : FormDataParams
+    {
+    }
+
     public abstract class RFDataViewModel : IRFDataViewModel
     {
         public virtual System.Type DataModelType { get { return null; } }

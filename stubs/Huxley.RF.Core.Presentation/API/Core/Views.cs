@@ -96,12 +96,20 @@ namespace VALNEVIK.Huxley.RF.API.Core.Views
         double StrokeThickness { get; set; }
     }
 
-    public interface IEditibaleControl : IRFTextComponent, IDesignComponent, ISelectableComponent, IRFControl
+    public interface IEditibaleControl : IDesignComponent, ISelectableComponent, IRFControl
     {
+        bool CanEdit { get; }
+
+        void OnCancel();
     }
 
     public interface IRFShapeControl
     {
+        Brush Fill { get; set; }
+
+        Brush Stroke { get; set; }
+
+        double StrokeThickness { get; set; }
     }
 
     public interface IRFSubView

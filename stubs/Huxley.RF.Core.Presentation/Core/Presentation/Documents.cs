@@ -67,7 +67,4 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
     {
     }
 
-    public class RFPageMargin
-    {
-    }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
 using System;
 using System.IO;
+using System.Windows.Markup;
 using System.Xml.Linq;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 
@@ -35,11 +36,20 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Serialization
         }
     }
 
+    /// <summary>
+    /// Writes a component to XML and reads it back; by default as the component's XAML.
+    /// </summary>
     public abstract class RFComponentSerializer<T>
     {
-        public abstract XElement Serialize(T component);
+        public virtual XElement Serialize(T component)
+        {
+            return new XElement("Component", XamlWriter.Save(component));
+        }
 
-        public abstract T Deserialize(XElement serializedData);
+        public virtual T Deserialize(XElement serializedData)
+        {
+            return (T)XamlReader.Parse(serializedData.Value);
+        }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
