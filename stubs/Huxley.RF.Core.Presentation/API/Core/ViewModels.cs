@@ -1,7 +1,15 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
+using System;
+using System.IO;
+using System.Windows;
 using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Core.Services;
+using VALNEVIK.Huxley.RF.API.Core.Undo;
 using VALNEVIK.Huxley.RF.API.Core.Views;
+using VALNEVIK.Huxley.RF.Core.Presentation.Design;
+using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
+using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 
 namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
 {
@@ -12,38 +20,183 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
     {
     }
 
-    public abstract class RFDataViewModel : IRFDataViewModel
-    {
-        public virtual System.Type DataModelType { get { return null; } }
-    }
-
     public interface IRFDataViewModel
     {
+        Type DataModelType { get; }
+
+        void SetDataModel(object dataModel);
     }
 
-    public abstract class RFWorkspaceViewModel<FV, FDVM>
+    /// <summary>
+    /// Fetches the data a view shows, through the context it was made with.
+    /// </summary>
+    public abstract class RFDataViewModel
     {
-        public virtual string Name { get { return null; } }
+        protected RFDataViewModel(IRFServiceContext context, FormDataParams dataParameters)
+        {
+            Context = context;
+            DataParameters = dataParameters as RFDataParameterCollection;
+        }
 
-        public virtual string Description { get { return null; } }
+        public IRFServiceContext Context { get; }
 
-        public virtual IRFView View { get { return null; } }
+        public RFDataParameterCollection DataParameters { get; }
+
+        public virtual Type DataModelType { get { return null; } }
+    }
+
+    public interface IRFWorkspaceViewModel : IServiceProvider
+    {
+        IRFServiceContext Context { get; }
+
+        IRFView View { get; }
+
+        IRFDataViewModel DataViewModel { get; }
+
+        string CustomName { get; set; }
+
+        string CustomDescription { get; set; }
+
+        RFUndoManager UndoMgr { get; }
+    }
+
+    /// <summary>
+    /// A workspace: the view of type FV over the data view model of type FDVM, with the
+    /// selection, command and undo services the view uses, saving and loading the view's layout
+    /// through Serializer and a print view for previews and XPS export.
+    /// </summary>
+    public abstract class RFWorkspaceViewModel<FV, FDVM> : IRFWorkspaceViewModel
+    {
+        private readonly IRFComponentSelectionService _selectionService;
+        private readonly IRFCommandService _commandService = new RFCommandService();
+        private IRFView _view;
+
+        protected RFWorkspaceViewModel(IRFServiceContext context, RFDataParameterCollection dataParameterCollection)
+        {
+            _selectionService = new RFDesignService(this);
+            Context = context;
+            DataParameters = dataParameterCollection;
+        }
+
+        /// <summary>
+        /// For callers that hand in a message box instead of data parameters.
+        /// </summary>
+        protected RFWorkspaceViewModel(IRFServiceContext context, object messageBoxAlert)
+        {
+            _selectionService = new RFDesignService(this);
+            Context = context;
+            MessageBoxAlert = messageBoxAlert as IMessageBoxAlert;
+        }
+
+        public IRFServiceContext Context { get; }
+
+        public RFDataParameterCollection DataParameters { get; set; }
+
+        protected IMessageBoxAlert MessageBoxAlert { get; }
+
+        public virtual string Name { get { return GetType().Name; } }
+
+        public virtual string Description { get { return Name; } }
+
+        public string CustomName { get; set; }
+
+        public string CustomDescription { get; set; }
+
+        public RFUndoManager UndoMgr { get; } = new RFUndoManager();
+
+        public RFPrintView PrintView { get; } = new RFPrintView();
+
+        public virtual IRFView View
+        {
+            get { return _view ?? (_view = CreateView()); }
+        }
 
         public virtual IRFDataViewModel DataViewModel { get { return null; } }
 
         protected virtual RFViewSerializer Serializer { get { return null; } }
 
-        protected virtual IRFView CreateView() { return null; }
+        /// <summary>
+        /// Creates the view and hands it this workspace.
+        /// </summary>
+        protected virtual IRFView CreateView()
+        {
+            var view = Activator.CreateInstance(typeof(FV)) as IRFView;
+            if (view is RFViewBase viewBase)
+            {
+                viewBase.WorkspaceViewModel = this;
+            }
 
-        public virtual void ShowPreview() { }
+            return view;
+        }
 
-        public virtual void ShowPreview(ViewMode usedMode) { }
+        /// <summary>
+        /// Shows the data model of the data view model in the view.
+        /// </summary>
+        public virtual void Bind()
+        {
+            if (View is FrameworkElement element)
+            {
+                element.DataContext = DataViewModel;
+            }
+        }
 
-        public virtual bool SaveAsXps(string fileName) { return false; }
+        public virtual void Rebind()
+        {
+            if (View is FrameworkElement element)
+            {
+                element.DataContext = null;
+            }
 
-        public virtual void Save(string fileName) { }
+            Bind();
+        }
 
-        public virtual void Save(System.IO.Stream stream) { }
+        public virtual void ShowPreview()
+        {
+        }
+
+        public virtual void ShowPreview(ViewMode usedMode)
+        {
+            ShowPreview();
+        }
+
+        public virtual bool SaveAsXps(string fileName)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Writes the view's layout to the stream.
+        /// </summary>
+        public virtual void Save(Stream stream)
+        {
+            Serializer?.SaveView(View as RFViewBase, stream);
+        }
+
+        public virtual void Save(string fileName)
+        {
+            using (var stream = File.Create(fileName))
+            {
+                Save(stream);
+            }
+        }
+
+        /// <summary>
+        /// Reads a layout written by Save into the view.
+        /// </summary>
+        public virtual void Load(Stream stream)
+        {
+            Serializer?.LoadView(View as RFViewBase, stream);
+        }
+
+        public object GetService(Type serviceType)
+        {
+            if (serviceType == typeof(IRFComponentSelectionService))
+                return _selectionService;
+            if (serviceType == typeof(IRFCommandService))
+                return _commandService;
+            if (serviceType == typeof(RFUndoManager))
+                return UndoMgr;
+            return null;
+        }
     }
-
 }
