@@ -1,13 +1,18 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
+using System;
 
 namespace VALNEVIK.Huxley.RF.Core.Presentation
 {
-    public class RFPageMargin
+    public class RFControlCollectionChangedEventAgrs : EventArgs
     {
-    }
+        public RFControlCollectionChangedEventAgrs(object added, object removed)
+        {
+            RFControlAdded = added;
+            RFControlRemoved = removed;
+        }
 
-    public class RFControlCollectionChangedEventAgrs : System.EventArgs
-    {
-    }
+        public object RFControlAdded { get; }
 
+        public object RFControlRemoved { get; }
+    }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.RF.API.Core.Commands;
+using VALNEVIK.Huxley.RF.API.Core.Presentation.Components;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 
 namespace VALNEVIK.Huxley.RF.API.Core.Services
@@ -46,7 +47,7 @@ namespace VALNEVIK.Huxley.RF.API.Core.Services
     {
         event EventHandler SelectionChanged;
 
-        IEnumerable<object> SelectedComponents();
+        IEnumerable<ISelectableComponent> SelectedComponents();
 
         void SelectComponenet(object component);
 

@@ -24,6 +24,8 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
     {
         Type DataModelType { get; }
 
+        IRFDataModel CurrentDataModel { get; }
+
         void SetDataModel(object dataModel);
     }
 

@@ -1,12 +1,46 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
+using System;
+using System.Reflection;
+using Microsoft.Windows.Controls.Ribbon;
+using VALNEVIK.Huxley.RF.API.Core.Views;
 
 namespace VALNEVIK.Huxley.RF.API.FormTemplates.Views
 {
-    public interface IFormView
+    public interface IFormView : IRFView
     {
     }
 
+    /// <summary>
+    /// A control placed on a form: it follows the view's mode and is printed by its print
+    /// option.
+    /// </summary>
     public interface IFormControl
+    {
+        ViewMode Mode { get; set; }
+
+        FormControlPrintOption FormControlPrintOption { get; set; }
+    }
+
+    public interface IFormDataBoundControl
+    {
+        object FormDataContext { get; set; }
+
+        Type DataModelType { get; set; }
+    }
+
+    public interface IFormDataFieldControl : IFormDataBoundControl
+    {
+        string DataField { get; set; }
+
+        string DataFormatString { get; set; }
+    }
+
+    public interface IFormDataCollectionControl
+    {
+        string DataCollection { get; set; }
+    }
+
+    public interface IFormTable
     {
     }
 
@@ -14,32 +48,62 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.Views
     {
     }
 
-    public enum TableBorderType
-    {
-    }
-
-    public interface IFormDataBoundControl
-    {
-    }
-
     public interface ISnapableControl
     {
+        bool SnapToFormGrid { get; set; }
+
+        double SnappingGridSizeInPx { get; set; }
     }
 
+    /// <summary>
+    /// A view that brings its own options to the ribbon.
+    /// </summary>
     public interface IHasFormRibbonOptions
     {
+        IRibbonControl FormRibbonOptionUI { get; }
     }
 
-    public interface IFormDataFieldControl
+    /// <summary>
+    /// The borders a table draws. The first, the default, draws none.
+    /// </summary>
+    public enum TableBorderType
     {
+        NoBorder,
+        None,
+        Outline,
+        Outside,
+        Inside,
+        Grid,
+        InnerGrid,
+        Vertical,
+        Both,
+        Raw,
+        RawAndHeader
     }
 
-    public interface IFormTable
+    /// <summary>
+    /// Reads a data field of a data model: a property path such as "Customer.Name".
+    /// </summary>
+    public static class DataBinder
     {
-    }
+        public static object Eval(object container, string path)
+        {
+            if (container == null || string.IsNullOrEmpty(path))
+                return null;
 
-    public interface IFormDataCollectionControl
-    {
-    }
+            var value = container;
+            foreach (var name in path.Split('.'))
+            {
+                var property = value.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+                if (property == null)
+                    return null;
 
+                value = property.GetValue(value, null);
+                if (value == null)
+                    return null;
+            }
+
+            return value;
+        }
+    }
 }

@@ -1,13 +1,31 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
+using System.IO;
+using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.API.Core.Views;
+using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 
 namespace VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel
 {
-    public interface IFormWorkspaceViewModel
+    /// <summary>
+    /// A form's workspace: its template, view and data view model.
+    /// </summary>
+    public interface IFormWorkspaceViewModel : IRFWorkspaceViewModel
     {
+        ViewMode Mode { get; set; }
+
+        FormTemplateType FormTemplate { get; }
+
+        FormTemplateInfo GetTemplateInfo();
+
+        void Bind();
+
+        void Rebind();
+
+        void Load(Stream stream);
     }
 
-    public interface IChequeWorkspaceViewModel
+    public interface IChequeWorkspaceViewModel : IFormWorkspaceViewModel
     {
+        void SetChequeLayout(ChequeLayout layout);
     }
-
 }

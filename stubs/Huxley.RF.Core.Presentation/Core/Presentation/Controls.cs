@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using VALNEVIK.Huxley.RF.API.Core.Presentation.Components;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
@@ -229,7 +230,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
         public static ImageSource GetImage(FormControlPrintOption option)
         {
             var text = new FormattedText(option == FormControlPrintOption.Editable ? "E" : "S", CultureInfo.InvariantCulture,
-                FlowDirection.LeftToRight, new Typeface("Arial"), 10, Brushes.DimGray);
+                FlowDirection.LeftToRight, new Typeface("Arial"), 10, Brushes.DimGray, 1.0);
             var drawing = new GeometryDrawing(Brushes.DimGray, null, text.BuildGeometry(new Point()));
             return new DrawingImage(drawing);
         }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VALNEVIK.Huxley.RF.API.Core.Presentation.Components;
 using VALNEVIK.Huxley.RF.API.Core.Services;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
@@ -20,11 +21,11 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Design
 
         public IRFWorkspaceViewModel WorkSpaceViewModel { get; }
 
-        private readonly List<object> _selected = new List<object>();
+        private readonly List<ISelectableComponent> _selected = new List<ISelectableComponent>();
 
         public event EventHandler SelectionChanged;
 
-        public IEnumerable<object> SelectedComponents()
+        public IEnumerable<ISelectableComponent> SelectedComponents()
         {
             return _selected.ToList();
         }
@@ -34,19 +35,16 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Design
         /// </summary>
         public void SelectComponenet(object component)
         {
-            foreach (var selectable in _selected.OfType<ISelectableComponent>())
+            foreach (var selected in _selected)
             {
-                selectable.IsSelected = false;
+                selected.IsSelected = false;
             }
 
             _selected.Clear();
-            if (component != null)
+            if (component is ISelectableComponent selectable)
             {
-                _selected.Add(component);
-                if (component is ISelectableComponent selectable)
-                {
-                    selectable.IsSelected = true;
-                }
+                _selected.Add(selectable);
+                selectable.IsSelected = true;
             }
 
             RaiseSelectionChangedEvent();
@@ -54,13 +52,9 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Design
 
         public void RemoveFromSelection(object component)
         {
-            if (_selected.Remove(component))
+            if (component is ISelectableComponent selectable && _selected.Remove(selectable))
             {
-                if (component is ISelectableComponent selectable)
-                {
-                    selectable.IsSelected = false;
-                }
-
+                selectable.IsSelected = false;
                 RaiseSelectionChangedEvent();
             }
         }

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Xml;
 using System.Xml.Linq;
+using VALNEVIK.Huxley.RF.API.Core.Presentation.Components;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
