@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace VALNEVIK.Huxley.RF.Forms.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void Runs()
+        {
+            Assert.True(true);
+        }
+    }
+}
