@@ -2,12 +2,19 @@
 
 namespace VALNEVIK.Huxley.API.Configuration
 {
+    /// <summary>
+    /// The product the host runs as: which edition, in which tax region.
+    /// </summary>
     public interface IProductProfile
     {
+        ComplianceRegion ComplianceRegion { get; }
     }
 
     public enum ComplianceRegion
     {
+        Unspecified = 0,
+        Australia,
+        NewZealand
     }
 
 }
