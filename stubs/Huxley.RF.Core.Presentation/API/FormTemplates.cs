@@ -371,7 +371,7 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates
 
         /// <summary>
         /// The folder, under the local custom forms folder, for forms of this template:
-        /// "Sales\\TimeBilling", or just "Banking" when there is no subcategory.
+        /// "Sales\TimeBilling", or just "Banking" when there is no subcategory.
         /// </summary>
         public string FormDirectoryPathToUse
         {

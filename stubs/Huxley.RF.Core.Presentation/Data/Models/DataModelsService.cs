@@ -43,12 +43,12 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
 
         private static readonly DateTime SampleDate = new DateTime(2026, 3, 31);
 
+        /// <summary>
+        /// The store is the same for every context.
+        /// </summary>
         public FormDataModelRepository(IRFServiceContext context)
         {
-            Context = context;
         }
-
-        public IRFServiceContext Context { get; }
 
         /// <summary>
         /// True when the company keeps accounts in more than one currency.
