@@ -20,6 +20,13 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
     {
     }
 
+    /// <summary>
+    /// A data model a form binds to.
+    /// </summary>
+    public interface IRFDataModel
+    {
+    }
+
     public interface IRFDataViewModel
     {
         Type DataModelType { get; }
