@@ -12,37 +12,13 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 using VALNEVIK.Huxley.RF.API.Core;
 using System.Xml.XPath;
-using VALNEVIK.Huxley.RF.Core.Presentation.Reflection;
-using VALNEVIK.Huxley.RF.API.Data;
 using System.Linq;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.FormTemplates;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 using System.Windows.Controls.Primitives;
-using VALNEVIK.Huxley.RF.Core.Presentation.Adorners;
-using VALNEVIK.Huxley.RF.Core.Presentation.SelectionService;
-using VALNEVIK.Huxley.RF.Core.Presentation.Components;
 using System.Windows.Data;
-using Huxley.Utilities.DIC;
-using VALNEVIK.Huxley.RF.Core.Presentation.ExceptionHandling;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.LocalisationService;
-using VALNEVIK.Huxley.RF.Core.Presentation.Localisation;
-using VALNEVIK.Huxley.RF.Core.Presentation.Localisation.Controls;
-using VALNEVIK.Huxley.RF.API.Localisation;
-using VALNEVIK.Huxley.RF.Core.NativeScriptParsing;
 using VALNEVIK.Huxley.RF.Resources;
 using System.Security;
-using Huxley.UI.API.Presentation;
-using Huxley.UI.API.Communication;
-using VALNEVIK.Huxley.RF.Core.Presentation.Events;
-using VALNEVIK.Huxley.RF.API.Data.Serialization;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.Views;
-using VALNEVIK.Huxley.RF.API.Data.DataObjects;
 using VALNEVIK.Huxley.RF.API.Core.Presentation;
-using VALNEVIK.Huxley.RF.API.Data.Formulas;
-using VALNEVIK.Huxley.RF.Core.NativeScriptParsing.Components;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.ViewParsing;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.Action;
-using VALNEVIK.Huxley.RF.API.Core.Presentation.LookUp;
 
 namespace VALNEVIK.Huxley.RF.Forms.Controls
 {

@@ -11,7 +11,6 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;
 using System.Windows.Media.Effects;
 using System.Windows.Input;
-using VALNEVIK.Huxley.RF.Core.Presentation.SelectionService;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
 
 namespace VALNEVIK.Huxley.RF.Forms.Controls

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using VALNEVIK.Huxley.RF.Core.Data.Extensions;
 using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Forms.Controls;
 using VALNEVIK.Huxley.RF.Forms.Views.Base;

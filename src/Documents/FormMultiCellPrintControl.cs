@@ -6,7 +6,6 @@ using System.Windows.Media;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
-using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Dialogs;
 using VALNEVIK.Huxley.RF.Forms.Controls;
 
 namespace VALNEVIK.Huxley.RF.Forms.Documents

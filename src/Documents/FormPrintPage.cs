@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
-using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Dialogs;
 using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Forms.Controls;
 

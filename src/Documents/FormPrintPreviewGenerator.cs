@@ -11,7 +11,6 @@ using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.DataViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
-using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Dialogs;
 using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Forms.Controls;

@@ -10,7 +10,6 @@ using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents;
-using VALNEVIK.Huxley.RF.Core.Presentation.Design.Commands;
 using VALNEVIK.Huxley.RF.Core.Presentation.ViewModels;
 using VALNEVIK.Huxley.RF.Forms.Controls;
 

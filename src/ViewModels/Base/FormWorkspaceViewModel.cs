@@ -1,10 +1,7 @@
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.RF.API.Core;
-using VALNEVIK.Huxley.RF.API.Core.Dispose;
-using VALNEVIK.Huxley.RF.API.Core.Inventory;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.Services;
-using VALNEVIK.Huxley.RF.API.Core.Validation;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates;

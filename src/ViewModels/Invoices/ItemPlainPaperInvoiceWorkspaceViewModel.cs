@@ -2,21 +2,14 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
-using VALNEVIK.Huxley.RF.API.Forms;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Data.LongRunningTasks;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels;
-using VALNEVIK.Huxley.RF.Data.Models.FormsFramework_Error_Handling;
-using VALNEVIK.Huxley.RF.Data.Requests.Items;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices.Item;
 using VALNEVIK.Huxley.RF.Forms.MAF;
 using VALNEVIK.Huxley.RF.Forms.Views.Invoices;
 using VALNEVIK.Huxley.RF.Resources;
 using VALNEVIK.Huxley.RF.Utilities;
-using Huxley.Localisation.Parser.Configuration;
-using Huxley.Localisation;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices;
-using Huxley.UI.API.Utilities;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices

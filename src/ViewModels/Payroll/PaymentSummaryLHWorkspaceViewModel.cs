@@ -2,17 +2,11 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
-using VALNEVIK.Huxley.RF.API.Forms;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Data.LongRunningTasks;
-using VALNEVIK.Huxley.RF.Data.Models.Payroll.PaymentSummaries;
-using VALNEVIK.Huxley.RF.Data.Requests.Payroll.PaymentSummaries;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Payroll;
 using VALNEVIK.Huxley.RF.Forms.MAF;
 using VALNEVIK.Huxley.RF.Forms.Views.Payroll;
-using VALNEVIK.Huxley.RF.Resources.Payroll;
 using VALNEVIK.Huxley.RF.Resources;
-using VALNEVIK.Huxley.RF.Data.Models.WorkspaceActions;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 using VALNEVIK.Huxley.RF.Utilities.CompanyFileSettingsTTD;
 

@@ -4,14 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.RF.API.Core.Models;
-using VALNEVIK.Huxley.RF.API.Core.Tags;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Cheque;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Base;
-using VALNEVIK.Huxley.RF.Resources.Properties;
 
 namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Cheque
 {

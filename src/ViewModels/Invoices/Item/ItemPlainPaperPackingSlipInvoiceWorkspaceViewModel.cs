@@ -1,7 +1,5 @@
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Models;
-using VALNEVIK.Huxley.RF.API.FormTemplates.Async;
-using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices.Item;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices.Item;
 using VALNEVIK.Huxley.RF.Forms.Views.Invoices.Item;
 

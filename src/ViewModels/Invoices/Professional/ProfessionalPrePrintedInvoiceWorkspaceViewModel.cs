@@ -1,8 +1,6 @@
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Models;
-using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices.Professional;
 using VALNEVIK.Huxley.RF.Forms.Views.Invoices.Professional;
-using VALNEVIK.Huxley.RF.API.FormTemplates.Async;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.Professional
 {

@@ -2,14 +2,11 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
-using VALNEVIK.Huxley.RF.API.Forms;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Data.LongRunningTasks;
 using VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Invoices.TimeBilling;
 using VALNEVIK.Huxley.RF.Forms.MAF;
 using VALNEVIK.Huxley.RF.Forms.Views.Invoices.TimeBilling;
 using VALNEVIK.Huxley.RF.Resources;
-using VALNEVIK.Huxley.RF.Resources.Invoices;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Base;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Invoices.TimeBilling

@@ -1,7 +1,0 @@
-// Stand-in for the host application that loads the form designer module: only the members the module calls.
-namespace VALNEVIK.Huxley.Utilities.Threading
-{
-    public static class ViewModel
-    {
-    }
-}
