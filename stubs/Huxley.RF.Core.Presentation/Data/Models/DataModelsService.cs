@@ -4,12 +4,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using System.Xml.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices;
 using VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel;
+using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Base;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Cheque;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Invoices;
@@ -677,8 +679,6 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
     /// </summary>
     public class RFWorkspaceLoader
     {
-        public const string WorkspaceViewModelTypeAttribute = "WorkspaceViewModelType";
-
         private readonly IRFServiceContext _context;
 
         public RFWorkspaceLoader(IRFServiceContext context)
@@ -698,7 +698,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         public void LoadFormDefinitionOnly(ICustomForm customForm)
         {
             WorkspaceViewModel = null;
-            var type = Type.GetType(ReadWorkspaceViewModelTypeName(customForm) ?? string.Empty, false);
+            var type = RFTypeResolver.GetType(ReadWorkspaceViewModelTypeName(customForm));
             if (type != null && typeof(IFormWorkspaceViewModel).IsAssignableFrom(type))
             {
                 WorkspaceViewModel = (IFormWorkspaceViewModel)Activator.CreateInstance(type, _context, null);
@@ -706,7 +706,8 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         }
 
         /// <summary>
-        /// The type name the saved layout gives, or null when it gives none.
+        /// The type name the saved layout gives in ViewDef/WorkspaceViewModel/@ViewModelType, as
+        /// the form serializer writes and reads it, or null when it gives none.
         /// </summary>
         public static string ReadWorkspaceViewModelTypeName(ICustomForm customForm)
         {
@@ -716,17 +717,15 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
             }
 
             using (var stream = new MemoryStream(customForm.FormData, false))
-            using (var reader = XmlReader.Create(stream))
             {
                 try
                 {
-                    reader.MoveToContent();
+                    return (string)XElement.Load(stream).Element("ViewDef")?.Element("WorkspaceViewModel")?.Attribute("ViewModelType");
                 }
                 catch (XmlException)
                 {
                     return null;
                 }
-                return reader.NodeType == XmlNodeType.Element ? reader.GetAttribute(WorkspaceViewModelTypeAttribute) : null;
             }
         }
     }
