@@ -33,8 +33,12 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
     /// A picture placed on a form.
     /// </summary>
     [RFComponentSerializerProvider(typeof(RFXamlComponentSerializer))]
-    public class RFImage : Image, IFormControl, IRFControl, IDesignComponent, ISelectableComponent
+    public class RFImage : Image, IFormControl, IRFControl, IDesignComponent, ISelectableComponent, ISnapableControl
     {
+        public bool SnapToFormGrid { get; set; }
+
+        public double SnappingGridSizeInPx { get; set; }
+
         public ViewMode Mode
         {
             get { return (ViewMode)GetValue(ControlsUtility<RFImage>.ModeProperty); }
