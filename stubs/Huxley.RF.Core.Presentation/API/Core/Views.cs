@@ -5,24 +5,25 @@ using System.Windows.Media;
 namespace VALNEVIK.Huxley.RF.API.Core.Views
 {
     /// <summary>
-    /// How a view or a data view model is being used. Several names stand for one mode: the
-    /// module's files use both spellings.
+    /// How a view or a data view model is being used. The module's files name each mode several
+    /// ways: the design modes, where a form is laid out over sample data, share one value, and the
+    /// run modes, where a form shows, previews and prints its record, share another.
     /// </summary>
     public enum ViewMode
     {
-        Default = 0,
+        Preview = 0,
+        Default = Preview,
+        Previewing = Preview,
+        Display = Preview,
+        View = Preview,
+        Print = Preview,
         Edit = 1,
         Editing = Edit,
         Design = 2,
-        Designing = 3,
-        Dummy = Designing,
-        Layout = 4,
-        Preview = 5,
-        Previewing = Preview,
-        PreviewDummyData = 6,
-        Display = 7,
-        View = Display,
-        Print = 8
+        Designing = Design,
+        Dummy = Design,
+        Layout = Design,
+        PreviewDummyData = Design
     }
 
     public interface IRFView
