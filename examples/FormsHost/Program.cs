@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using VALNEVIK.Huxley.API.Configuration;
+using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.API.FormTemplates;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.RF.Forms.Forms;
+using VALNEVIK.Huxley.RF.Resources.Utilities;
+using VALNEVIK.Huxley.Utilities;
+
+namespace FormsHost
+{
+    /// <summary>
+    /// The host's part: with no argument it prints the form templates; with a template name it
+    /// opens that form in the designer, or with --xps FILE after the name saves it as XPS.
+    /// </summary>
+    public static class Program
+    {
+        private static readonly HostContext Context = new HostContext();
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length == 0)
+            {
+                PrintTemplates();
+                return 0;
+            }
+
+            var xps = args.Length == 3 && args[1] == "--xps";
+            if (!Enum.TryParse(args[0], out FormTemplateType templateType) || (args.Length != 1 && !xps))
+            {
+                Console.Error.WriteLine("usage: FormsHost [TEMPLATE] [--xps FILE]");
+                return 1;
+            }
+
+            // Kept apart from Main so that listing the templates loads no WPF type.
+            return OpenForm(templateType, xps ? Path.GetFullPath(args[2]) : null);
+        }
+
+        private static void PrintTemplates()
+        {
+            var helper = new FormTemplateHelper(Context);
+            var subCategories = Enum.GetValues(typeof(FormSubCategories)).Cast<FormSubCategories>().Distinct().ToList();
+            foreach (FormCategories category in Enum.GetValues(typeof(FormCategories)))
+            {
+                foreach (var subCategory in subCategories)
+                {
+                    foreach (var definition in helper.GetFormTemplateDefinitions(category, subCategory))
+                    {
+                        Console.WriteLine(FormTypesUtil.GetStandardName(definition.TemplateType));
+                    }
+                }
+            }
+        }
+
+        private static int OpenForm(FormTemplateType templateType, string xpsFile)
+        {
+            // The field list and tables read the product from here, as the host sets it at start.
+            RFResourcesProductInfo.Current = new RFResourcesProductInfo { ProductCode = Context.ProductCode, ComplianceRegion = Context.ComplianceRegion };
+            var workspace = FormWorkspaceHelper.GetFormWorkspaceViewModel(new FormTemplateDefinition(templateType),
+                new RFDataParameterCollection { RecordId = 1 }, null, null, Context);
+            if (workspace == null)
+            {
+                Console.Error.WriteLine("No form for " + templateType);
+                return 1;
+            }
+
+            // The form's data view model names the type of record it reads; the stand-in
+            // repository makes a sample of it (some kinds have none).
+            var dataViewModel = workspace.DataViewModel;
+            var makeSample = typeof(FormDataModelRepository).GetMethods().FirstOrDefault(m =>
+                m.Name.Contains("Dummy") && m.GetParameters().Length == 0 && dataViewModel.DataModelType.IsAssignableFrom(m.ReturnType));
+            dataViewModel.SetDataModel(makeSample?.Invoke(new FormDataModelRepository(Context), null));
+            workspace.Rebind();
+
+            if (xpsFile == null)
+            {
+                new Application().Run(new FormWindow(workspace));
+                return 0;
+            }
+
+            // Shown in no window, the view is laid out at its page size before it is printed.
+            var view = (FrameworkElement)workspace.View;
+            view.Measure(new Size(view.Width, view.Height));
+            view.Arrange(new Rect(0, 0, view.Width, view.Height));
+            view.UpdateLayout();
+            return workspace.SaveAsXps(xpsFile) ? 0 : 1;
+        }
+    }
+
+    /// <summary>
+    /// The running context the host gives the module: the time-billing edition in Australia,
+    /// which sees every template, with no services.
+    /// </summary>
+    public sealed class HostContext : IRFServiceContext, IProductProfile
+    {
+        public IProductProfile ProductProfile => this;
+
+        public ProductCode ProductCode => ProductCode.TimeBilling;
+
+        public ComplianceRegion ComplianceRegion => ComplianceRegion.Australia;
+
+        public T CreateService<T>() where T : class => null;
+    }
+}
