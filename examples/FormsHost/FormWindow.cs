@@ -4,7 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using VALNEVIK.Huxley.RF.API.Core.Commands;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.Windows;
+using VALNEVIK.Huxley.RF.API.Core.Services;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
@@ -62,6 +64,17 @@ namespace FormsHost
             foreach (var (name, colour) in new[] { ("black", Colors.Black), ("grey", Colors.Gray), ("blue", Colors.Blue) })
             {
                 Add("Border " + name, ribbon.TableBorderColorCommand, colour);
+            }
+            // The ribbon view model has no command for these; the host's ribbon raises them on the
+            // command service directly.
+            var commands = (IRFCommandService)workspace.GetService(typeof(IRFCommandService));
+            Add("Insert field", () => commands.Execute(RFRibbonCommandName.RFRibbonCommandNameInsertField, null));
+            Add("Ignore condition", () => commands.Execute(RFRibbonCommandName.RFRibbonCommandNameControlIgnoreCondition_Print, null));
+            Add("Print always", () => commands.Execute(RFRibbonCommandName.RFRibbonCommandNameControlPrintAlways, null));
+            Add("Screen only", () => commands.Execute(RFRibbonCommandName.RFRibbonCommandNameControlPrintOnScreenOnly, null));
+            if (workspace.View is IHasFormRibbonOptions options)
+            {
+                _bar.Children.Add((UIElement)options.FormRibbonOptionUI);
             }
             Add("Preview", () => _workspace.ShowPreview(true));
             Add("Print", Print);
