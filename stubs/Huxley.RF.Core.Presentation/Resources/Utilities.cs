@@ -15,7 +15,7 @@ namespace VALNEVIK.Huxley.RF.Resources.Utilities
 
         public ProductCode ProductCode { get; set; } = ProductCode.TimeBilling;
 
-        public ComplianceRegion ComplianceRegion { get; set; }
+        public ComplianceRegion ComplianceRegion { get; set; } = ComplianceRegion.Australia;
     }
 
     public static class RFLocalisationUtil
