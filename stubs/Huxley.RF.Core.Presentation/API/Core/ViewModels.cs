@@ -88,20 +88,18 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
         }
 
         /// <summary>
-        /// For callers that hand in a message box instead of data parameters.
+        /// For callers that hand in a message box instead of data parameters; the stand-in shows
+        /// its own message boxes, so it keeps no reference to it.
         /// </summary>
         protected RFWorkspaceViewModel(IRFServiceContext context, object messageBoxAlert)
         {
             _selectionService = new RFDesignService(this);
             Context = context;
-            MessageBoxAlert = messageBoxAlert as IMessageBoxAlert;
         }
 
         public IRFServiceContext Context { get; }
 
         public RFDataParameterCollection DataParameters { get; set; }
-
-        protected IMessageBoxAlert MessageBoxAlert { get; }
 
         public virtual string Name { get { return GetType().Name; } }
 
