@@ -30,20 +30,26 @@ namespace VALNEVIK.Huxley.RF.API.Core.Views
     {
     }
 
+    /// <summary>
+    /// Where a control prints. The module names each page option several ways: the print generator
+    /// places All, Pages and Last, the ribbon and the field list set FirstPage, EveryPage and
+    /// LastPage, a table pages its rows under FirstLastPage, and a rich text box is Printable by
+    /// default; the names of one option share its value.
+    /// </summary>
     public enum FormControlPrintOption
     {
         All = 0,
+        FirstPage = All,
+        Printable = All,
         Pages = 1,
-        EveryPage = 2,
-        FirstPage = 3,
-        LastPage = 4,
-        FirstLastPage = 5,
-        Last = 6,
-        PrintAlways = 7,
-        IfConditionSpecified = 8,
-        ScreenOnly = 9,
-        Editable = 10,
-        Printable = 11,
-        Selectable = 12
+        EveryPage = Pages,
+        FirstLastPage = Pages,
+        Last = 2,
+        LastPage = Last,
+        PrintAlways = 3,
+        IfConditionSpecified = 4,
+        ScreenOnly = 5,
+        Editable = 6,
+        Selectable = 7
     }
 }

@@ -66,19 +66,25 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.Views
     /// <summary>
     /// The borders a table draws. The first, the default, draws none.
     /// </summary>
+    /// <summary>
+    /// A table's border. The module names each border several ways, in the designer (FormTable,
+    /// HeaderThumb, FormTableBodyPanel) and in print (FormPrintPage, TableDataStackPanel); the names
+    /// of one border share its value: none at all, the outline only, or the outline with the
+    /// header line and the lines between the columns.
+    /// </summary>
     public enum TableBorderType
     {
-        NoBorder,
-        None,
-        Outline,
-        Outside,
-        Inside,
-        Grid,
-        InnerGrid,
-        Vertical,
-        Both,
-        Raw,
-        RawAndHeader
+        NoBorder = 0,
+        Outline = 1,
+        None = Outline,
+        Raw = Outline,
+        Grid = 2,
+        InnerGrid = Grid,
+        Inside = Grid,
+        Outside = Grid,
+        Vertical = Grid,
+        Both = Grid,
+        RawAndHeader = Grid
     }
 
     /// <summary>
