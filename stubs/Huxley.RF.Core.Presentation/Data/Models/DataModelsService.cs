@@ -604,27 +604,23 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         }
 
         /// <summary>
-        /// The GST return stored under the parameters' record id, or a sample return when there
-        /// are no parameters (a layout being designed).
+        /// The GST return stored under the parameters' record id, or a sample return when none is
+        /// stored (a layout being designed).
         /// </summary>
         public FormNZ_GstDataModel GetNZGstReturn(RFDataParameterCollection parameters)
         {
-            if (parameters == null)
+            return Stored<FormNZ_GstDataModel>(new[] { parameters.RecordId }).FirstOrDefault() ?? new FormNZ_GstDataModel
             {
-                return new FormNZ_GstDataModel
-                {
-                    CompanyName = "Clearwater Traders",
-                    GstNumber = "123-456-789",
-                    PeriodFrom = new DateTime(2026, 2, 1),
-                    PeriodTo = SampleDate,
-                    TotalSales = 23000m,
-                    ZeroRatedSupplies = 0m,
-                    GstCollected = 3000m,
-                    TotalPurchases = 11500m,
-                    GstCredit = 1500m
-                };
-            }
-            return Stored<FormNZ_GstDataModel>(new[] { parameters.RecordId }).FirstOrDefault();
+                CompanyName = "Clearwater Traders",
+                GstNumber = "123-456-789",
+                PeriodFrom = new DateTime(2026, 2, 1),
+                PeriodTo = SampleDate,
+                TotalSales = 23000m,
+                ZeroRatedSupplies = 0m,
+                GstCollected = 3000m,
+                TotalPurchases = 11500m,
+                GstCredit = 1500m
+            };
         }
 
         public IEnumerable<FormPaySlipSummaryDataModel> GetPaySlipSummaryDataModel(int[] employeePayIds)
