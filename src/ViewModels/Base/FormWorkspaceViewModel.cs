@@ -316,13 +316,9 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
 
                     if (pgen.Pages != null)
                     {
-                        foreach (RFPrintPage page in pgen.Pages)
-                        {
-                            // Pages are rendered and invalidated before the preview is shown so
-                            // the XPS output holds the drawn content.
-                            page.RenderPrintPage();
-                            page.InvalidateVisual();
-                        }
+                        // Pages are rendered with their data before the preview is shown so the
+                        // XPS output holds the drawn content.
+                        pgen.RenderPages();
                     }
                     if (fixedDocument != null)
                     {
