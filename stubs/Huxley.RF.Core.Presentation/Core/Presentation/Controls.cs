@@ -14,13 +14,20 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
 {
     /// <summary>
-    /// The dependency properties the host's form controls share.
+    /// The selection every designer control, the module's too, keeps.
     /// </summary>
     public static class ControlsUtility<T>
     {
         public static readonly DependencyProperty IsSelectedProperty =
             DependencyProperty.Register("IsSelected", typeof(bool), typeof(T), new PropertyMetadata(false));
+    }
 
+    /// <summary>
+    /// The mode and print option of the host's form controls; the module's controls register
+    /// their own.
+    /// </summary>
+    public static class FormControlProperties<T>
+    {
         public static readonly DependencyProperty ModeProperty =
             DependencyProperty.Register("Mode", typeof(ViewMode), typeof(T), new PropertyMetadata(ViewMode.Default));
 
@@ -41,14 +48,14 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
 
         public ViewMode Mode
         {
-            get { return (ViewMode)GetValue(ControlsUtility<RFImage>.ModeProperty); }
-            set { SetValue(ControlsUtility<RFImage>.ModeProperty, value); }
+            get { return (ViewMode)GetValue(FormControlProperties<RFImage>.ModeProperty); }
+            set { SetValue(FormControlProperties<RFImage>.ModeProperty, value); }
         }
 
         public FormControlPrintOption FormControlPrintOption
         {
-            get { return (FormControlPrintOption)GetValue(ControlsUtility<RFImage>.FormControlPrintOptionProperty); }
-            set { SetValue(ControlsUtility<RFImage>.FormControlPrintOptionProperty, value); }
+            get { return (FormControlPrintOption)GetValue(FormControlProperties<RFImage>.FormControlPrintOptionProperty); }
+            set { SetValue(FormControlProperties<RFImage>.FormControlPrintOptionProperty, value); }
         }
 
         public string RFControlId { get; set; }
@@ -81,14 +88,14 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
 
         public ViewMode Mode
         {
-            get { return (ViewMode)GetValue(ControlsUtility<RFTextBox>.ModeProperty); }
-            set { SetValue(ControlsUtility<RFTextBox>.ModeProperty, value); }
+            get { return (ViewMode)GetValue(FormControlProperties<RFTextBox>.ModeProperty); }
+            set { SetValue(FormControlProperties<RFTextBox>.ModeProperty, value); }
         }
 
         public FormControlPrintOption FormControlPrintOption
         {
-            get { return (FormControlPrintOption)GetValue(ControlsUtility<RFTextBox>.FormControlPrintOptionProperty); }
-            set { SetValue(ControlsUtility<RFTextBox>.FormControlPrintOptionProperty, value); }
+            get { return (FormControlPrintOption)GetValue(FormControlProperties<RFTextBox>.FormControlPrintOptionProperty); }
+            set { SetValue(FormControlProperties<RFTextBox>.FormControlPrintOptionProperty, value); }
         }
 
         public Brush Stroke
@@ -142,12 +149,12 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
     }
 
     /// <summary>
-    /// A rectangle drawn on a form: a border that can be placed like the other form controls.
+    /// A rectangle drawn on a form: a form control like the line, placed and printed as the
+    /// other form controls are.
     /// </summary>
     [RFComponentSerializerProvider(typeof(RFXamlComponentSerializer))]
-    public class RFRectangle : Border, IRFControl
+    public class RFRectangle : RFTextBox
     {
-        public string RFControlId { get; set; }
     }
 
     /// <summary>

@@ -33,7 +33,8 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
     }
 
     /// <summary>
-    /// One printed page: its BodyVisual is placed inside the page margin, below the header.
+    /// One printed page: its BodyVisual is placed inside the page margin, below the header, and
+    /// sized to the work area between the margins, the header and the footer.
     /// </summary>
     public class RFPrintPage : Canvas
     {
@@ -60,6 +61,13 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
                 Children.Clear();
                 SetLeft(BodyVisual, PageSizeInfo.PageMargin.Left);
                 SetTop(BodyVisual, PageSizeInfo.PageMargin.Top + PageSizeInfo.HeaderHeight);
+                if (BodyVisual is FrameworkElement body)
+                {
+                    body.Width = PageSizeInfo.PageSize.Width - PageSizeInfo.PageMargin.Left - PageSizeInfo.PageMargin.Right;
+                    body.Height = PageSizeInfo.PageSize.Height - PageSizeInfo.PageMargin.Top - PageSizeInfo.PageMargin.Bottom
+                                  - PageSizeInfo.HeaderHeight - PageSizeInfo.FooterHeight;
+                }
+
                 Children.Add(BodyVisual);
             }
 
