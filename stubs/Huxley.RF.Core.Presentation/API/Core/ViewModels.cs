@@ -137,10 +137,12 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
         }
 
         /// <summary>
-        /// Shows the data model of the data view model in the view.
+        /// Shows the data model of the data view model in the view, once the view has handed
+        /// its mode on.
         /// </summary>
         public virtual void Bind()
         {
+            (View as RFViewBase)?.RaiseModeChanged();
             if (View is FrameworkElement element)
             {
                 element.DataContext = DataViewModel;
@@ -188,11 +190,13 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
         }
 
         /// <summary>
-        /// Reads a layout written by Save into the view.
+        /// Reads a layout written by Save into the view; the loaded controls take the view's mode
+        /// and data.
         /// </summary>
         public virtual void Load(Stream stream)
         {
             Serializer?.LoadView(View as RFViewBase, stream);
+            Rebind();
         }
 
         public object GetService(Type serviceType)
