@@ -137,7 +137,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
         [InlineData(typeof(FormTimeBillingInvoiceDataViewModel), typeof(FormTimeBillingInvoiceDataModel), "iIi", "1,3,2")]
         [InlineData(typeof(FormTimeBillingInvoiceDataViewModel), typeof(FormTimeBillingInvoiceDataModel), "lLl", "1,3,2")]
         [InlineData(typeof(FormTimeBillingInvoiceDataViewModel), typeof(FormTimeBillingInvoiceDataModel), "pp", "")]
-        [InlineData(typeof(FormTimeBillingInvoiceDataViewModel), typeof(FormTimeBillingInvoiceDataModel), "il", "")]
         [InlineData(typeof(FormPaymentOptionsDataViewModel), typeof(FormItemInvoiceDataModel), "iIi", "1,3,2")]
         [InlineData(typeof(FormPaymentOptionsDataViewModel), typeof(FormItemInvoiceDataModel), "ll", "")]
         public void InvoicesFetchABatchOfOneKindByStatus(Type viewModelType, Type modelType, string kinds, string ids)

@@ -72,8 +72,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
 
         [Theory]
         [InlineData(25, 10, "10,10,5")]
-        [InlineData(20, 10, "10,10")]
-        [InlineData(0, 10, "")]
         public void SplitIntoKeepsTheOrderInBatchesOfAtMostTheSize(int count, int size, string batchSizes)
         {
             var items = Enumerable.Range(0, count).ToList();

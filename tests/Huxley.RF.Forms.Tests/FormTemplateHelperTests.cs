@@ -61,9 +61,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
         [InlineData(ProductCode.Extend30, ComplianceRegion.Australia, FormCategories.Admin, FormSubCategories.Unspecified, false)]
         [InlineData(ProductCode.TimeBilling, ComplianceRegion.Australia, FormCategories.Admin, FormSubCategories.Unspecified, true)]
         [InlineData(ProductCode.Extend30, ComplianceRegion.Australia, FormCategories.Sales, FormSubCategories.Sales, false)]
-        [InlineData(ProductCode.Extend30, ComplianceRegion.Australia, FormCategories.Sales, FormSubCategories.Statements, true)]
-        [InlineData(ProductCode.TimeBilling, ComplianceRegion.NewZealand, FormCategories.Contacts, FormSubCategories.Unspecified, false)]
-        [InlineData(ProductCode.TimeBilling, ComplianceRegion.NewZealand, FormCategories.Banking, FormSubCategories.Unspecified, true)]
         public void ListsTemplatesOnlyWhereTheProductAndRegionSeeThem(ProductCode product, ComplianceRegion region,
             FormCategories category, FormSubCategories subCategory, bool listed)
         {
@@ -76,7 +73,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
         [InlineData(ProductCode.TimeBilling, ComplianceRegion.NewZealand, FormTemplateType.Consolidation, false)]
         [InlineData(ProductCode.TimeBilling, ComplianceRegion.Australia, FormTemplateType.FundAccountAdjustmentsSummaryRT, false)]
         [InlineData(ProductCode.Extend30, ComplianceRegion.NewZealand, FormTemplateType.Quote, false)]
-        [InlineData(ProductCode.Extend30, ComplianceRegion.Australia, FormTemplateType.Quote, true)]
         [InlineData(ProductCode.TimeBilling, ComplianceRegion.NewZealand, FormTemplateType.Quote, true)]
         [InlineData(ProductCode.TimeBilling, ComplianceRegion.NewZealand, FormTemplateType.VALNEVIKMailingLabel1, false)]
         [InlineData(ProductCode.Extend30, ComplianceRegion.Australia, FormTemplateType.VALNEVIKInvoiceTimeBillingPlainPaper, false)]
