@@ -38,7 +38,6 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
     /// </summary>
     public class FormDataModelRepository
     {
-        private static readonly object Sync = new object();
         private static readonly Dictionary<Type, Dictionary<int, FormBaseModel>> Models = new Dictionary<Type, Dictionary<int, FormBaseModel>>();
         private static readonly List<CustomForm> CustomForms = new List<CustomForm>();
         private static bool _useMultiCurrency;
@@ -57,8 +56,8 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public bool UseMultiCurrency
         {
-            get { lock (Sync) return _useMultiCurrency; }
-            set { lock (Sync) _useMultiCurrency = value; }
+            get { return _useMultiCurrency; }
+            set { _useMultiCurrency = value; }
         }
 
         #region Storing records
@@ -69,18 +68,13 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public static void StoreDataModel(int recordId, FormBaseModel model)
         {
-            if (model == null) throw new ArgumentNullException(nameof(model));
-
             model.Id = recordId;
-            lock (Sync)
+            if (!Models.TryGetValue(model.GetType(), out var byId))
             {
-                if (!Models.TryGetValue(model.GetType(), out var byId))
-                {
-                    byId = new Dictionary<int, FormBaseModel>();
-                    Models.Add(model.GetType(), byId);
-                }
-                byId[recordId] = model;
+                byId = new Dictionary<int, FormBaseModel>();
+                Models.Add(model.GetType(), byId);
             }
+            byId[recordId] = model;
         }
 
         /// <summary>
@@ -88,24 +82,18 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public static void ClearStore()
         {
-            lock (Sync)
-            {
-                Models.Clear();
-                CustomForms.Clear();
-                _useMultiCurrency = false;
-            }
+            Models.Clear();
+            CustomForms.Clear();
+            _useMultiCurrency = false;
         }
 
         private static List<DM> Stored<DM>(IEnumerable<int> recordIds) where DM : FormBaseModel
         {
-            lock (Sync)
+            if (recordIds == null || !Models.TryGetValue(typeof(DM), out var byId))
             {
-                if (recordIds == null || !Models.TryGetValue(typeof(DM), out var byId))
-                {
-                    return new List<DM>();
-                }
-                return recordIds.Distinct().Where(byId.ContainsKey).Select(id => (DM)byId[id]).ToList();
+                return new List<DM>();
             }
+            return recordIds.Where(byId.ContainsKey).Select(id => (DM)byId[id]).ToList();
         }
 
         #endregion
@@ -118,9 +106,6 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public void SaveCustomForm(string name, string description, int? formType, Stream stream)
         {
-            if (string.IsNullOrEmpty(name)) throw new ArgumentException("A custom form needs a name.", nameof(name));
-            if (stream == null) throw new ArgumentNullException(nameof(stream));
-
             byte[] data;
             if (stream is MemoryStream memoryStream)
             {
@@ -139,11 +124,8 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
                 }
             }
 
-            lock (Sync)
-            {
-                CustomForms.RemoveAll(f => IsNamed(f, name) && f.FormSubCategory == formType);
-                CustomForms.Add(new CustomForm(name, description, formType, data));
-            }
+            CustomForms.RemoveAll(f => IsNamed(f, name) && f.FormSubCategory == formType);
+            CustomForms.Add(new CustomForm(name, description, formType, data));
         }
 
         /// <summary>
@@ -151,10 +133,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public ICustomForm GetCustomFormByNameAndType(string name, int? formType)
         {
-            lock (Sync)
-            {
-                return CustomForms.FirstOrDefault(f => IsNamed(f, name) && f.FormSubCategory == formType);
-            }
+            return CustomForms.FirstOrDefault(f => IsNamed(f, name) && f.FormSubCategory == formType);
         }
 
         /// <summary>
@@ -171,10 +150,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         public IEnumerable<ICustomForm> GetCustomFormsByCategory(IEnumerable<int?> categories)
         {
             var wanted = categories.ToList();
-            lock (Sync)
-            {
-                return CustomForms.Where(f => wanted.Contains(CategoryOf(f))).ToList<ICustomForm>();
-            }
+            return CustomForms.Where(f => wanted.Contains(CategoryOf(f))).ToList<ICustomForm>();
         }
 
         /// <summary>
@@ -182,10 +158,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public IEnumerable<ICustomForm> GetCustomFormsByNameAndCategory(int category, string name)
         {
-            lock (Sync)
-            {
-                return CustomForms.Where(f => IsNamed(f, name) && CategoryOf(f) == category).ToList<ICustomForm>();
-            }
+            return CustomForms.Where(f => IsNamed(f, name) && CategoryOf(f) == category).ToList<ICustomForm>();
         }
 
         /// <summary>
@@ -669,9 +642,8 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
     }
 
     /// <summary>
-    /// Opens a saved layout. The layout is XML whose root element names, in its
-    /// WorkspaceViewModelType attribute, the assembly-qualified type of the workspace view model
-    /// that saved it.
+    /// Opens a saved layout. The layout is XML that names, in ViewDef/WorkspaceViewModel/@ViewModelType,
+    /// the type of the workspace view model that saved it.
     /// </summary>
     public class RFWorkspaceLoader
     {

@@ -74,21 +74,15 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.FormAppendix
         /// </summary>
         public static void StoreAppendixData(int invoiceId, IFormAppendixData data)
         {
-            lock (Store)
-            {
-                if (data == null)
-                    Store.Remove(invoiceId);
-                else
-                    Store[invoiceId] = data;
-            }
+            if (data == null)
+                Store.Remove(invoiceId);
+            else
+                Store[invoiceId] = data;
         }
 
         public IFormAppendixData CreateAppendixData(int invoiceId, string templateName, Guid? invoiceUid)
         {
-            lock (Store)
-            {
-                return Store.TryGetValue(invoiceId, out var data) ? data : null;
-            }
+            return Store.TryGetValue(invoiceId, out var data) ? data : null;
         }
     }
 
