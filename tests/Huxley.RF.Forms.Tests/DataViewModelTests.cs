@@ -7,6 +7,7 @@ using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.DataViewModels;
+using VALNEVIK.Huxley.RF.API.FormTemplates.Documents;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Statements;
@@ -237,6 +238,37 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
 
             Assert.IsType(modelType, Assert.Single(viewModel.GetFormDataModels(parameters)));
             Assert.Equal(modelType, viewModel.DataModelType);
+        }
+
+        private sealed class Page : IFormPrintPage, IFormPageTable
+        {
+            public Page(params string[] balances)
+            {
+                DataObjects = balances.Select(b => new FormStmtsActivityLines { BalanceDue = b }).ToList();
+            }
+
+            public IEnumerable<IFormPageTable> FormTables => new[] { this };
+
+            public IEnumerable<object> DataObjects { get; }
+        }
+
+        [Fact]
+        public void StatementPagesCarryTheLastBalanceOfThePageBeforeAndTheModelGetsItsOwnBackAtTheEnd()
+        {
+            var model = new FormStatementActivityDataModel { CurrentBalance = "500" };
+            var viewModel = new FormStatementActivityDataViewModel(_context, null) { Mode = ViewMode.Preview };
+            viewModel.SetDataModel(model);
+            var balances = new List<string>();
+
+            foreach (var (page, index) in new[] { new Page("450", "300"), new Page("250", null), new Page("100") }.Select((p, i) => (p, i)))
+            {
+                viewModel.OnPageRendering(index, page);
+                balances.Add(model.CurrentBalance);
+            }
+            viewModel.OnPageRenderingCompleted();
+
+            Assert.Equal(new[] { "500", "300", "300" }, balances);
+            Assert.Equal("500", model.CurrentBalance);
         }
 
         [Fact]

@@ -1,13 +1,10 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
 using System.Collections.Generic;
-using System.Windows;
 
 namespace VALNEVIK.Huxley.RF.API.FormTemplates.Documents
 {
     public interface IFormPrintPage
     {
-        IEnumerable<FrameworkElement> FormLabels { get; }
-
         IEnumerable<IFormPageTable> FormTables { get; }
     }
 
