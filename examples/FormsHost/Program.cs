@@ -6,7 +6,6 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.RF.Forms.Forms;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
 using VALNEVIK.Huxley.Utilities;
@@ -69,13 +68,10 @@ namespace FormsHost
                 return 1;
             }
 
-            // The form's data view model names the type of record it reads; the stand-in
-            // repository makes a sample of it (some kinds have none).
+            // The view opens in Design mode, where the data view model gives its family's sample;
+            // the host has no records, so it hands that sample over as the record the run modes show.
             var dataViewModel = workspace.DataViewModel;
-            var makeSample = typeof(FormDataModelRepository).GetMethods().FirstOrDefault(m =>
-                m.Name.Contains("Dummy") && m.GetParameters().Length == 0 && dataViewModel.DataModelType.IsAssignableFrom(m.ReturnType));
-            dataViewModel.SetDataModel(makeSample?.Invoke(new FormDataModelRepository(Context), null));
-            workspace.Rebind();
+            dataViewModel.SetDataModel(dataViewModel.CurrentDataModel);
 
             if (xpsFile == null)
             {
