@@ -6,6 +6,7 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
+using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.Forms.Forms;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
 using VALNEVIK.Huxley.Utilities;
@@ -60,8 +61,13 @@ namespace FormsHost
         {
             // The field list and tables read the product from here, as the host sets it at start.
             RFResourcesProductInfo.Current = new RFResourcesProductInfo { ProductCode = Context.ProductCode, ComplianceRegion = Context.ComplianceRegion };
+            // A cheque is opened on one of its layouts, here the regular one.
+            var cheques = new[] { FormTemplateType.LaserCheque_2004, FormTemplateType.LaserCheque_2009, FormTemplateType.LaserPayCheque, FormTemplateType.ContinuousFeedCheque };
+            var parameters = cheques.Contains(templateType)
+                ? new FormChequeParams { RecordId = 1, Layout = ChequeLayout.Regular }
+                : new RFDataParameterCollection { RecordId = 1 };
             var workspace = FormWorkspaceHelper.GetFormWorkspaceViewModel(new FormTemplateDefinition(templateType),
-                new RFDataParameterCollection { RecordId = 1 }, null, null, Context);
+                parameters, null, null, Context);
             if (workspace == null)
             {
                 Console.Error.WriteLine("No form for " + templateType);
