@@ -34,6 +34,8 @@ namespace FormsHost
         {
             _workspace = workspace;
             var ribbon = new FormRibbonWindowViewModel(this, workspace, false);
+            // A table's right-click menu takes its commands from the window's ribbon view model.
+            DataContext = ribbon;
 
             Add("Save", ribbon.SaveFormCommand);
             Add("Undo", ribbon.UndoCommand);
