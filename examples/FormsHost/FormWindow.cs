@@ -37,7 +37,6 @@ namespace FormsHost
             // A table's right-click menu takes its commands from the window's ribbon view model.
             DataContext = ribbon;
 
-            Add("Save", ribbon.SaveFormCommand);
             Add("Undo", ribbon.UndoCommand);
             foreach (var table in DataModelsUtil.GetTableInfos(workspace.Context, workspace.FormTemplate, workspace.DataViewModel.DataModelType))
             {
@@ -81,7 +80,8 @@ namespace FormsHost
             Add("Preview", () => _workspace.ShowPreview(true));
             Add("Print", Print);
             _bar.Children.Add(_customName);
-            Add("Save as custom", SaveAsCustom);
+            // The ribbon's save command leaves saving to the host: this saves the form as a custom form.
+            Add("Save", SaveAsCustom);
 
             _viewHost.Content = workspace.View;
             var root = new DockPanel();
