@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.IO.Packaging;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Xps.Packaging;
 using VALNEVIK.Huxley.RF.API.Core.Commands;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.Windows;
 using VALNEVIK.Huxley.RF.API.Core.Services;
@@ -13,6 +16,7 @@ using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
+using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Forms.ViewModels;
 using VALNEVIK.Huxley.RF.Forms.Windows.Components;
 
@@ -77,7 +81,7 @@ namespace FormsHost
             {
                 _bar.Children.Add((UIElement)options.FormRibbonOptionUI);
             }
-            Add("Preview", () => _workspace.ShowPreview(true));
+            Add("Preview", () => InRunMode(document => new Window { Title = "Print preview", Content = new DocumentViewer { Document = Copy(document) } }.Show()));
             Add("Print", Print);
             _bar.Children.Add(_customName);
             // The ribbon's save command leaves saving to the host: this saves the form as a custom form.
@@ -116,26 +120,52 @@ namespace FormsHost
                 return;
             }
 
+            InRunMode(document => dialog.PrintDocument(document.DocumentPaginator, Title));
+        }
+
+        /// <summary>
+        /// Makes the form's document with the view in a run mode, which shows the record and no
+        /// design frames or sample rows, hands it to use, then puts the view back in Design mode.
+        /// </summary>
+        private void InRunMode(Action<FixedDocument> use)
+        {
             // The workspace lays the view out in a Viewbox of its own to make the document, so the
-            // view leaves the window until the document is printed.
-            var view = (UIElement)_workspace.View;
+            // view leaves the window until the document is used.
+            var view = (RFViewBase)_workspace.View;
             _viewHost.Content = null;
             try
             {
+                view.Mode = ViewMode.Preview;
                 var document = _workspace.GetPrintViewDocument(1);
                 if (document != null)
                 {
-                    dialog.PrintDocument(document.DocumentPaginator, Title);
+                    use(document);
                 }
             }
             finally
             {
+                view.Mode = ViewMode.Design;
                 if (LogicalTreeHelper.GetParent(view) is Viewbox viewbox)
                 {
                     viewbox.Child = null;
                 }
                 _viewHost.Content = view;
             }
+        }
+
+        /// <summary>
+        /// The document's pages draw the view's own controls through visual brushes, so they would
+        /// follow the view back to Design mode: written to an XPS package in memory as a print is,
+        /// while still in the run mode, the copy keeps what they show now.
+        /// </summary>
+        private static FixedDocumentSequence Copy(FixedDocument document)
+        {
+            var uri = new Uri("pack://preview" + Guid.NewGuid().ToString("N") + ".xps");
+            var package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
+            PackageStore.AddPackage(uri, package);
+            var xps = new XpsDocument(package, CompressionOption.NotCompressed, uri.AbsoluteUri);
+            XpsDocument.CreateXpsDocumentWriter(xps).Write(document.DocumentPaginator);
+            return xps.GetFixedDocumentSequence();
         }
 
         private void SaveAsCustom()
