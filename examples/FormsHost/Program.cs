@@ -6,7 +6,7 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.Forms.Forms;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
 using VALNEVIK.Huxley.Utilities;
@@ -61,21 +61,23 @@ namespace FormsHost
         {
             // The field list and tables read the product from here, as the host sets it at start.
             RFResourcesProductInfo.Current = new RFResourcesProductInfo { ProductCode = Context.ProductCode, ComplianceRegion = Context.ComplianceRegion };
+            // A cheque is opened on one of its layouts, here the regular one.
+            var cheques = new[] { FormTemplateType.LaserCheque_2004, FormTemplateType.LaserCheque_2009, FormTemplateType.LaserPayCheque, FormTemplateType.ContinuousFeedCheque };
+            var parameters = cheques.Contains(templateType)
+                ? new FormChequeParams { RecordId = 1, Layout = ChequeLayout.Regular }
+                : new RFDataParameterCollection { RecordId = 1 };
             var workspace = FormWorkspaceHelper.GetFormWorkspaceViewModel(new FormTemplateDefinition(templateType),
-                new RFDataParameterCollection { RecordId = 1 }, null, null, Context);
+                parameters, null, null, Context);
             if (workspace == null)
             {
                 Console.Error.WriteLine("No form for " + templateType);
                 return 1;
             }
 
-            // The form's data view model names the type of record it reads; the stand-in
-            // repository makes a sample of it (some kinds have none).
+            // The view opens in Design mode, where the data view model gives its family's sample;
+            // the host has no records, so it hands that sample over as the record the run modes show.
             var dataViewModel = workspace.DataViewModel;
-            var makeSample = typeof(FormDataModelRepository).GetMethods().FirstOrDefault(m =>
-                m.Name.Contains("Dummy") && m.GetParameters().Length == 0 && dataViewModel.DataModelType.IsAssignableFrom(m.ReturnType));
-            dataViewModel.SetDataModel(makeSample?.Invoke(new FormDataModelRepository(Context), null));
-            workspace.Rebind();
+            dataViewModel.SetDataModel(dataViewModel.CurrentDataModel);
 
             if (xpsFile == null)
             {
