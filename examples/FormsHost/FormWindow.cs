@@ -58,9 +58,9 @@ namespace FormsHost
             Add("Stripes off", ribbon.ToggleFormTableRowsStrippingCommand, false);
             Add("Page n", ribbon.FormatPageNumberCommand, PageNumberFormat.PageOnly);
             Add("Page count", ribbon.FormatPageNumberCommand, PageNumberFormat.PageCountOnly);
-            foreach (var type in new[] { TableBorderType.None, TableBorderType.Outline, TableBorderType.Grid })
+            foreach (var (name, type) in new[] { ("none", TableBorderType.NoBorder), ("outline", TableBorderType.Outline), ("grid", TableBorderType.Grid) })
             {
-                Add("Border " + type, ribbon.TableBorderTypeCommand, type);
+                Add("Border " + name, ribbon.TableBorderTypeCommand, type);
             }
             foreach (var millimetres in new[] { 0.25, 0.5, 1.0 })
             {
