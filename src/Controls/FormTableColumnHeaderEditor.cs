@@ -36,6 +36,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             // The binding finds the nearest FormTable ancestor, so ParentTable stays null until
             // the header sits inside a table's visual tree.
             SetBinding(ParentTableProperty, new Binding { RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(FormTable), 1) });
+            // Two-way, so Escape's IsEditing = false also ends the table's editing.
+            SetBinding(IsEditingProperty, new Binding("IsEditing") { RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(FormTable), 1), Mode = BindingMode.TwoWay });
         }
 
         #endregion
