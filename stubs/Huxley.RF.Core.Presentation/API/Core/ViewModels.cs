@@ -137,13 +137,14 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
         }
 
         /// <summary>
-        /// Shows the data model of the data view model in the view.
+        /// Makes this workspace the view's data context; the view reads the data through its
+        /// DataViewModel.
         /// </summary>
         public virtual void Bind()
         {
             if (View is FrameworkElement element)
             {
-                element.DataContext = DataViewModel;
+                element.DataContext = this;
             }
         }
 
