@@ -137,15 +137,15 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
         }
 
         /// <summary>
-        /// Shows the data model of the data view model in the view, once the view has handed
-        /// its mode on.
+        /// Makes this workspace the view's data context, once the view has handed its mode on;
+        /// the view reads the data through its DataViewModel.
         /// </summary>
         public virtual void Bind()
         {
             (View as RFViewBase)?.RaiseModeChanged();
             if (View is FrameworkElement element)
             {
-                element.DataContext = DataViewModel;
+                element.DataContext = this;
             }
         }
 
