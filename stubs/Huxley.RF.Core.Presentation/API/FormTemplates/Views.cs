@@ -1,5 +1,4 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
-using System;
 using System.Reflection;
 using Microsoft.Windows.Controls.Ribbon;
 using VALNEVIK.Huxley.RF.API.Core.Views;
@@ -24,20 +23,14 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.Views
     public interface IFormDataBoundControl
     {
         object FormDataContext { get; set; }
-
-        Type DataModelType { get; set; }
     }
 
     public interface IFormDataFieldControl : IFormDataBoundControl
     {
-        string DataField { get; set; }
-
-        string DataFormatString { get; set; }
     }
 
     public interface IFormDataCollectionControl
     {
-        string DataCollection { get; set; }
     }
 
     public interface IFormTable

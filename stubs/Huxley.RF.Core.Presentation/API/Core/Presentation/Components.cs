@@ -84,18 +84,10 @@ namespace VALNEVIK.Huxley.RF.API.Core.Presentation.Components
 
     public interface IEditibaleControl : IDesignComponent, ISelectableComponent, IRFControl
     {
-        bool CanEdit { get; }
-
-        void OnCancel();
     }
 
     public interface IRFShapeControl
     {
-        Brush Fill { get; set; }
-
-        Brush Stroke { get; set; }
-
-        double StrokeThickness { get; set; }
     }
 
     public interface IRFSubView

@@ -1,7 +1,6 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
 using System;
 using System.Collections.Generic;
-using VALNEVIK.Huxley.API.Configuration;
 
 namespace VALNEVIK.Huxley.API.ApplicationServices.FormAppendix
 {
@@ -28,8 +27,6 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.FormAppendix
         /// False when the invoice gets no appendix.
         /// </summary>
         bool IsEligible { get; }
-
-        ComplianceRegion ComplianceRegion { get; }
 
         string OnlineInvoiceUrl { get; }
 
