@@ -5,14 +5,11 @@ namespace VALNEVIK.Huxley.RF.API.Undo
 {
     public enum UndoModes
     {
-        Undo,
         UndoRedo
     }
 
     public class RFUndoAction
     {
         public Action Undo { get; set; }
-
-        public Action Redo { get; set; }
     }
 }

@@ -13,12 +13,6 @@ namespace VALNEVIK.Huxley.API
     /// </summary>
     public class HuxleyDataException : Exception
     {
-        public HuxleyDataException(HuxleyWebError exceptionCode, string message)
-            : base(message)
-        {
-            ExceptionCode = exceptionCode;
-        }
-
         public HuxleyWebError ExceptionCode { get; }
     }
 }

@@ -205,10 +205,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
         public string TextField { get; set; }
 
         public object FormDataContext { get; set; }
-
-        public string DataFormatString { get; set; }
-
-        public System.Type DataModelType { get; set; }
     }
 
     public class RFTextWatermark : RFWatermark

@@ -16,7 +16,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.ViewModels
     {
         public RFRibbonWindowViewModel(IRFApplicationWindow appWindow, IFormWorkspaceViewModel workspaceViewModel, bool isReadOnly)
         {
-            AppWindow = appWindow;
             WorkspaceViewModel = workspaceViewModel;
             IsReadOnly = isReadOnly;
             SelectionService = workspaceViewModel?.GetService(typeof(IRFComponentSelectionService)) as IRFComponentSelectionService;
@@ -28,8 +27,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.ViewModels
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
-
-        public IRFApplicationWindow AppWindow { get; }
 
         public IFormWorkspaceViewModel WorkspaceViewModel { get; }
 
