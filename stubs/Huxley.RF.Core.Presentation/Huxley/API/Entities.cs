@@ -28,10 +28,7 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum StpEmploymentBasis
     {
-        FullTime,
-        PartTime,
-        Casual,
-        LabourHire
+        FullTime
     }
 
     public enum EmploymentStatus

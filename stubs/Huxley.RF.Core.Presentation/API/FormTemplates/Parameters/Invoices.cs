@@ -7,19 +7,13 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Invoices
     public enum InvoiceStatus
     {
         Open,
-        Closed,
-        Quote,
-        Order,
-        CreditNote
+        Closed
     }
 
     public enum PurchaseStatus
     {
         Open,
-        Closed,
-        Quote,
-        Order,
-        DebitNote
+        Closed
     }
 
     /// <summary>

@@ -12,7 +12,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents
     public enum PageMarginName
     {
         Normal,
-        Narrow,
         P5_595X5_6cm
     }
 
@@ -37,7 +36,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents
         public static IEnumerable<RFPageMargin> GetPageMargins()
         {
             yield return new RFPageMargin(PageMarginName.Normal, new Thickness(2.54.ToPx()));
-            yield return new RFPageMargin(PageMarginName.Narrow, new Thickness(1.27.ToPx()));
             yield return new RFPageMargin(PageMarginName.P5_595X5_6cm, new Thickness(0.5.ToPx(), 0.5.ToPx(), 0.5.ToPx(), 0.6.ToPx()));
         }
     }
