@@ -31,6 +31,8 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel
         /// </summary>
         void Save(Stream stream);
 
+        void ShowPreview(bool forcePageRender);
+
         FixedDocument GetPrintViewDocument(int numOfCopies, Guid? companyFileId = null);
 
         bool SaveAsXps(string fileName);
