@@ -1,12 +1,9 @@
 using System;
 using System.IO;
-using System.IO.Packaging;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Xps.Packaging;
 using VALNEVIK.Huxley.RF.API.Core.Commands;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.Windows;
 using VALNEVIK.Huxley.RF.API.Core.Services;
@@ -81,7 +78,7 @@ namespace FormsHost
             {
                 _bar.Children.Add((UIElement)options.FormRibbonOptionUI);
             }
-            Add("Preview", () => InRunMode(document => new Window { Title = "Print preview", Content = new DocumentViewer { Document = Copy(document) } }.Show()));
+            Add("Preview", () => InRunMode(() => _workspace.ShowPreview(true)));
             Add("Print", Print);
             _bar.Children.Add(_customName);
             // The ribbon's save command leaves saving to the host: this saves the form as a custom form.
@@ -120,31 +117,23 @@ namespace FormsHost
                 return;
             }
 
-            InRunMode(document => dialog.PrintDocument(document.DocumentPaginator, Title));
-        }
-
-        /// <summary>
-        /// Makes the form's document with the view in a run mode, which shows the record and no
-        /// design frames or sample rows, hands it to use, then puts the view back in Design mode.
-        /// </summary>
-        private void InRunMode(Action<FixedDocument> use)
-        {
             // The workspace lays the view out in a Viewbox of its own to make the document, so the
-            // view leaves the window until the document is used.
-            var view = (RFViewBase)_workspace.View;
+            // view leaves the window until the document is printed.
+            var view = (UIElement)_workspace.View;
             _viewHost.Content = null;
             try
             {
-                view.Mode = ViewMode.Preview;
-                var document = _workspace.GetPrintViewDocument(1);
-                if (document != null)
+                InRunMode(() =>
                 {
-                    use(document);
-                }
+                    var document = _workspace.GetPrintViewDocument(1);
+                    if (document != null)
+                    {
+                        dialog.PrintDocument(document.DocumentPaginator, Title);
+                    }
+                });
             }
             finally
             {
-                view.Mode = ViewMode.Design;
                 if (LogicalTreeHelper.GetParent(view) is Viewbox viewbox)
                 {
                     viewbox.Child = null;
@@ -154,18 +143,21 @@ namespace FormsHost
         }
 
         /// <summary>
-        /// The document's pages draw the view's own controls through visual brushes, so they would
-        /// follow the view back to Design mode: written to an XPS package in memory as a print is,
-        /// while still in the run mode, the copy keeps what they show now.
+        /// Runs use with the view in a run mode, which shows the record and no design frames or
+        /// sample rows, then puts the view back in Design mode.
         /// </summary>
-        private static FixedDocumentSequence Copy(FixedDocument document)
+        private void InRunMode(Action use)
         {
-            var uri = new Uri("pack://preview" + Guid.NewGuid().ToString("N") + ".xps");
-            var package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
-            PackageStore.AddPackage(uri, package);
-            var xps = new XpsDocument(package, CompressionOption.NotCompressed, uri.AbsoluteUri);
-            XpsDocument.CreateXpsDocumentWriter(xps).Write(document.DocumentPaginator);
-            return xps.GetFixedDocumentSequence();
+            var view = (RFViewBase)_workspace.View;
+            view.Mode = ViewMode.Preview;
+            try
+            {
+                use();
+            }
+            finally
+            {
+                view.Mode = ViewMode.Design;
+            }
         }
 
         private void SaveAsCustom()

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Packaging;
 using System.Linq;
 using System.Printing;
 using System.Windows;
@@ -179,12 +180,21 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
     {
         public FixedDocument Document { get; private set; }
 
+        /// <summary>
+        /// The pages draw the view's own controls, so the window shows a copy written to XPS in
+        /// memory, as a print is, which keeps what they show now when the view changes later.
+        /// </summary>
         public void ShowPrintPreview(FixedDocument document)
         {
             Document = document;
             if (Application.Current != null)
             {
-                new Window { Title = "Print preview", Content = new DocumentViewer { Document = document } }.Show();
+                var uri = new Uri("pack://preview" + Guid.NewGuid().ToString("N") + ".xps");
+                var package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
+                PackageStore.AddPackage(uri, package);
+                var copy = new XpsDocument(package, CompressionOption.NotCompressed, uri.AbsoluteUri);
+                XpsDocument.CreateXpsDocumentWriter(copy).Write(document.DocumentPaginator);
+                new Window { Title = "Print preview", Content = new DocumentViewer { Document = copy.GetFixedDocumentSequence() } }.Show();
             }
         }
 
