@@ -577,12 +577,12 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         }
 
         /// <summary>
-        /// The GST return stored under the parameters' record id, or a sample return when none is
-        /// stored (a layout being designed).
+        /// The GST return stored under the parameters' record id, or a sample return when there are
+        /// no parameters or none is stored (a layout being designed).
         /// </summary>
         public FormNZ_GstDataModel GetNZGstReturn(RFDataParameterCollection parameters)
         {
-            return Stored<FormNZ_GstDataModel>(new[] { parameters.RecordId }).FirstOrDefault() ?? new FormNZ_GstDataModel
+            return Stored<FormNZ_GstDataModel>(parameters == null ? null : new[] { parameters.RecordId }).FirstOrDefault() ?? new FormNZ_GstDataModel
             {
                 CompanyName = "Clearwater Traders",
                 GstNumber = "123-456-789",
