@@ -57,9 +57,6 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates.Views
     }
 
     /// <summary>
-    /// The borders a table draws. The first, the default, draws none.
-    /// </summary>
-    /// <summary>
     /// A table's border. The module names each border several ways, in the designer (FormTable,
     /// HeaderThumb, FormTableBodyPanel) and in print (FormPrintPage, TableDataStackPanel); the names
     /// of one border share its value: none at all, the outline only, or the outline with the
