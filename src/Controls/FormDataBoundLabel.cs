@@ -21,7 +21,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             typeof(FormDataBoundLabel), new UIPropertyMetadata(string.Empty, OnDataFieldChanged));
 
         public static readonly DependencyProperty FormDataContextProperty =
-            DependencyProperty.Register("FormDataContext", typeof(object), typeof(FormDataBoundLabel), new UIPropertyMetadata(null, OnFormDataContextChanged));
+            DependencyProperty.Register("FormDataContext", typeof(object), typeof(FormDataBoundLabel), new UIPropertyMetadata(null));
 
         #endregion
 
@@ -33,11 +33,19 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             set => SetValue(DataFieldProperty, value);
         }
 
+        /// <summary>
+        /// The field is read each time the data context is given, even the same model again, as
+        /// print gives it on each page with that page's data.
+        /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object FormDataContext
         {
             get => GetValue(FormDataContextProperty);
-            set => SetValue(FormDataContextProperty, value);
+            set
+            {
+                SetValue(FormDataContextProperty, value);
+                Populate();
+            }
         }
 
         public string DataFormatString { get; set; }
@@ -52,11 +60,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         #region Private Methods
 
         private static void OnDataFieldChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            (d as FormDataBoundLabel)?.Populate();
-        }
-
-        private static void OnFormDataContextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             (d as FormDataBoundLabel)?.Populate();
         }

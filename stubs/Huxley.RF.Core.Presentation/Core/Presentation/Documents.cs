@@ -2,13 +2,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Packaging;
 using System.Linq;
 using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 
@@ -91,6 +92,8 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
             RFDocument = document;
         }
 
+        private const double PictureDpi = 192;
+
         protected IRFDocument RFDocument { get; set; }
 
         public IEnumerable<RFPrintPage> Pages { get; private set; }
@@ -154,7 +157,9 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
         }
 
         /// <summary>
-        /// Renders every page with its data, in page order.
+        /// Renders every page with its data, in page order. A page draws the view's live
+        /// controls, so it is laid out at once and, on its fixed page, a page holding a picture of
+        /// it takes its place: each page keeps the values it showed, such as its carried balance.
         /// </summary>
         public void RenderPages()
         {
@@ -163,6 +168,20 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
             {
                 OnPageRendering(index++, page);
                 page.RenderPrintPage();
+                if (page.Parent is FixedPage fixedPage)
+                {
+                    fixedPage.Children.Remove(page);
+                    var size = new Size(page.Width, page.Height);
+                    page.Measure(size);
+                    page.Arrange(new Rect(size));
+                    page.UpdateLayout();
+                    var picture = new RenderTargetBitmap((int)Math.Ceiling(size.Width * PictureDpi / 96),
+                        (int)Math.Ceiling(size.Height * PictureDpi / 96), PictureDpi, PictureDpi, PixelFormats.Pbgra32);
+                    picture.Render(page);
+                    var picturePage = new RFPrintPage(page.PageSizeInfo) { PageIndex = page.PageIndex, TotalPageCount = page.TotalPageCount };
+                    picturePage.Children.Add(new Image { Source = picture, Width = size.Width, Height = size.Height });
+                    fixedPage.Children.Add(picturePage);
+                }
             }
 
             OnPageRenderingCompleted();
@@ -181,20 +200,14 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
         public FixedDocument Document { get; private set; }
 
         /// <summary>
-        /// The pages draw the view's own controls, so the window shows a copy written to XPS in
-        /// memory, as a print is, which keeps what they show now when the view changes later.
+        /// Shows the document, whose rendered pages are pictures, in a window of its own.
         /// </summary>
         public void ShowPrintPreview(FixedDocument document)
         {
             Document = document;
             if (Application.Current != null)
             {
-                var uri = new Uri("pack://preview" + Guid.NewGuid().ToString("N") + ".xps");
-                var package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
-                PackageStore.AddPackage(uri, package);
-                var copy = new XpsDocument(package, CompressionOption.NotCompressed, uri.AbsoluteUri);
-                XpsDocument.CreateXpsDocumentWriter(copy).Write(document.DocumentPaginator);
-                new Window { Title = "Print preview", Content = new DocumentViewer { Document = copy.GetFixedDocumentSequence() } }.Show();
+                new Window { Title = "Print preview", Content = new DocumentViewer { Document = document } }.Show();
             }
         }
 
