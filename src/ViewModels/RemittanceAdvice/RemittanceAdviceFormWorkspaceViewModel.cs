@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.RemittanceAdvice
             var fxOnlyPropNames = propertyInfos.Where(x => x.CustomAttributes.Any(a => a.AttributeType == typeof(ForeignCurrencyOnlyColumnAttribute))).Select(x => x.Name);
             // Only plain Binding objects are matched, and only by exact path, so a column bound to
             // a nested or differently spelled path stays visible.
-            var columns = (view.BodyItems.OfType<FormTable>().FirstOrDefault()?.Columns).Where(x => x is FormTableColumn a && a.Binding is System.Windows.Data.Binding b && fxOnlyPropNames.Contains(b.Path.Path)).ToList();
+            var columns = view.BodyItems.OfType<FormTable>().Take(1).SelectMany(t => t.Columns).Where(x => x is FormTableColumn a && a.Binding is System.Windows.Data.Binding b && fxOnlyPropNames.Contains(b.Path.Path)).ToList();
 
             foreach (var item in columns)
                 item.Visibility = System.Windows.Visibility.Collapsed;
