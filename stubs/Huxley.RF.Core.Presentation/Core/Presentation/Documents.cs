@@ -178,7 +178,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
                     var picture = new RenderTargetBitmap((int)Math.Ceiling(size.Width * PictureDpi / 96),
                         (int)Math.Ceiling(size.Height * PictureDpi / 96), PictureDpi, PictureDpi, PixelFormats.Pbgra32);
                     picture.Render(page);
-                    var picturePage = new RFPrintPage(page.PageSizeInfo) { PageIndex = page.PageIndex, TotalPageCount = page.TotalPageCount };
+                    var picturePage = new RFPrintPage(page.PageSizeInfo);
                     picturePage.Children.Add(new Image { Source = picture, Width = size.Width, Height = size.Height });
                     fixedPage.Children.Add(picturePage);
                 }
