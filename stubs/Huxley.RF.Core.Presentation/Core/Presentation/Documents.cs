@@ -158,8 +158,8 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
 
         /// <summary>
         /// Renders every page with its data, in page order. A page draws the view's live
-        /// controls, so it is laid out at once and, on its fixed page, a page holding a picture of
-        /// it takes its place: each page keeps the values it showed, such as its carried balance.
+        /// controls, so they and then the page are laid out at once and, on its fixed page, a
+        /// page holding a picture of it takes its place: each page keeps the values it showed.
         /// </summary>
         public void RenderPages()
         {
@@ -171,10 +171,10 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Documents
                 if (page.Parent is FixedPage fixedPage)
                 {
                     fixedPage.Children.Remove(page);
+                    page.UpdateLayout();
                     var size = new Size(page.Width, page.Height);
                     page.Measure(size);
                     page.Arrange(new Rect(size));
-                    page.UpdateLayout();
                     var picture = new RenderTargetBitmap((int)Math.Ceiling(size.Width * PictureDpi / 96),
                         (int)Math.Ceiling(size.Height * PictureDpi / 96), PictureDpi, PictureDpi, PixelFormats.Pbgra32);
                     picture.Render(page);
