@@ -1,5 +1,6 @@
 // Stand-in for the host application that loads the form designer module: only the members the module calls.
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
@@ -66,6 +67,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
 
         public bool CanSelect => true;
 
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool IsSelected
         {
             get { return (bool)GetValue(ControlsUtility<RFImage>.IsSelectedProperty); }
@@ -118,6 +120,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
 
         public bool CanSelect => true;
 
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool IsSelected
         {
             get { return (bool)GetValue(ControlsUtility<RFTextBox>.IsSelectedProperty); }
