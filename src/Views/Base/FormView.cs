@@ -573,7 +573,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                         }
 
                         ((RFDesignService)SelectionService).WorkSpaceViewModel.UndoMgr.CreateSimpleUndo(UndoModes.UndoRedo, 
-                                                                                              () => BodyItems.Remove(formTable));
+                                                                                              () => (formTable.Parent as Panel)?.Children.Remove(formTable));
                     }
         }
 
