@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -267,28 +268,28 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
             var marginTop = 0.0;
             if (marginTopAttr != null)
             {
-                double.TryParse(marginTopAttr.Value, out marginTop);
+                double.TryParse(marginTopAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginTop);
             }
 
             var marginLeftAttr = tableElement.Attribute("MarginLeft");
             var marginLeft = 0.0;
             if (marginLeftAttr != null)
             {
-                double.TryParse(marginLeftAttr.Value, out marginLeft);
+                double.TryParse(marginLeftAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginLeft);
             }
 
             var marginBottomAttr = tableElement.Attribute("MarginBottom");
             var marginBottom = 0.0;
             if (marginBottomAttr != null)
             {
-                double.TryParse(marginBottomAttr.Value, out marginBottom);
+                double.TryParse(marginBottomAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginBottom);
             }
 
             var marginRightAttr = tableElement.Attribute("MarginRight");
             var marginRight = 0.0;
             if (marginRightAttr != null)
             {
-                double.TryParse(marginRightAttr.Value, out marginRight);
+                double.TryParse(marginRightAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginRight);
             }
 
             table.Margin = new Thickness(marginLeft, marginTop, marginRight, marginBottom);
@@ -296,13 +297,13 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
             var heightAttr = tableElement.Attribute("Height");
             if (heightAttr != null)
             {
-                table.Height = double.Parse(heightAttr.Value);
+                table.Height = double.Parse(heightAttr.Value, CultureInfo.InvariantCulture);
             }
 
             var widthAttr = tableElement.Attribute("Width");
             if (widthAttr != null)
             {
-                table.Width = double.Parse(widthAttr.Value);
+                table.Width = double.Parse(widthAttr.Value, CultureInfo.InvariantCulture);
             }
 
             var headersVisibilityAttr = tableElement.Attribute("HeadersVisibility");
@@ -360,7 +361,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
             var strokeThicknessAttr = tableElement.Attribute("StrokeThickness");
             if (strokeThicknessAttr != null)
             {
-                table.StrokeThickness = double.Parse(strokeThicknessAttr.Value);
+                table.StrokeThickness = double.Parse(strokeThicknessAttr.Value, CultureInfo.InvariantCulture);
             }
 
             var borderTypeAttr = tableElement.Attribute("BorderType");

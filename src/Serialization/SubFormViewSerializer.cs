@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Data;
 using System.Windows;
@@ -95,9 +96,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 			if (typeAttr != null)
 			{
 				// The version is removed before the lookup so that XML written by an earlier
-				// assembly version still resolves.
+				// assembly version still resolves. Only a place holder type is created.
 				Type _renderTargetType = Type.GetType(RemoveVersion(typeAttr.Value));
-				if (_renderTargetType != null)
+				if (_renderTargetType != null && typeof(SubFormViewPlaceHolder).IsAssignableFrom(_renderTargetType))
 				{
 					subForm = System.Activator.CreateInstance(_renderTargetType) as SubFormViewPlaceHolder;
 				}
@@ -112,9 +113,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 				var widthAttr = serializedData.Attribute("Width");
 				if (widthAttr != null)
 				{
-				    // double.Parse uses the current culture and throws on a malformed value. A
-				    // zero or negative size is ignored and the default size is kept.
-				    double value = double.Parse(widthAttr.Value);
+				    // Sizes are written in the invariant culture and read back in it; a malformed
+				    // value throws. A zero or negative size is ignored and the default size is kept.
+				    double value = double.Parse(widthAttr.Value, CultureInfo.InvariantCulture);
 				    if (value > 0)
 				        subForm.Width = value;
 				}
@@ -122,7 +123,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 				var heightAttr = serializedData.Attribute("Height");
 				if (heightAttr != null)
 				{
-				    double value = double.Parse(heightAttr.Value);
+				    double value = double.Parse(heightAttr.Value, CultureInfo.InvariantCulture);
 				    if (value > 0)
 				        subForm.Height = value;
 				}
@@ -132,22 +133,22 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 			    double marginTop = 0;
 			    var marginTopAttr = serializedData.Attribute("MarginTop");
 			    if (marginTopAttr != null)
-			        double.TryParse(marginTopAttr.Value, out marginTop);
+			        double.TryParse(marginTopAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginTop);
 
 			    double marginLeft = 0;
 			    var marginLeftAttr = serializedData.Attribute("MarginLeft");
 			    if (marginLeftAttr != null)
-			        double.TryParse(marginLeftAttr.Value, out marginLeft);
+			        double.TryParse(marginLeftAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginLeft);
 
 			    double marginBottom = 0;
 			    var marginBottomAttr = serializedData.Attribute("MarginBottom");
 			    if (marginBottomAttr != null)
-			        double.TryParse(marginBottomAttr.Value, out marginBottom);
+			        double.TryParse(marginBottomAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginBottom);
 
 			    double marginRight = 0;
 			    var marginRightAttr = serializedData.Attribute("MarginRight");
 			    if (marginRightAttr != null)
-			        double.TryParse(marginRightAttr.Value, out marginRight);
+			        double.TryParse(marginRightAttr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out marginRight);
 
 			    subForm.Margin = new Thickness(marginLeft, marginTop, marginRight, marginBottom);
 
