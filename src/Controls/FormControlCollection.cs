@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using VALNEVIK.Huxley.RF.API.Core.Presentation.Components;
 using VALNEVIK.Huxley.RF.API.FormTemplates.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls;
@@ -11,8 +12,8 @@ using System.Collections.ObjectModel;
 namespace VALNEVIK.Huxley.RF.Forms.Controls
 {
     /// <summary>
-    /// Mirrors every added form item into the owner's Children so the host panel draws it. Replace,
-    /// Move and Reset are ignored, so a Clear leaves the old items in the panel.
+    /// Mirrors every added, replaced or removed form item into the owner's Children so the host
+    /// panel draws it; a Clear takes the items out of the panel too. Move is ignored.
     /// </summary>
     public class FormControlCollection : ObservableCollection<IFormControl>
     {
@@ -26,9 +27,17 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             base.OnCollectionChanged(e);
-            // Only Add and Remove are mirrored; the base call first raises the event for other
-            // listeners.
-            if (e.Action == NotifyCollectionChangedAction.Add)
+            // The base call first raises the event for other listeners. A replaced item leaves
+            // the panel before its replacement joins it.
+            if (e.Action == NotifyCollectionChangedAction.Replace)
+            {
+                foreach (var child in e.OldItems.OfType<FrameworkElement>())
+                {
+                    OwnerContainer.Children.Remove(child);
+                }
+            }
+
+            if (e.Action == NotifyCollectionChangedAction.Add || e.Action == NotifyCollectionChangedAction.Replace)
             {
                 foreach (var ele in e.NewItems)
                 {
@@ -56,6 +65,17 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
                     }
                 }
             }
+        }
+
+        protected override void ClearItems()
+        {
+            // Reset carries no old items, so they leave the panel before they leave the list.
+            foreach (var child in this.OfType<FrameworkElement>())
+            {
+                OwnerContainer.Children.Remove(child);
+            }
+
+            base.ClearItems();
         }
     }
 }
