@@ -76,8 +76,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         }
 
         /// <summary>
-        /// Mode is a dependency property so it can be bound; changing it alone does not redraw,
-        /// only print-option changes call InvalidateVisual.
+        /// Mode is a dependency property so it can be bound; changing it, like a print-option
+        /// change, redraws the control, whose design outline and icon depend on it.
         /// </summary>
         public ViewMode Mode
         {
@@ -91,6 +91,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             if (control == null) return;
 
             control.OnModeChanged(dObj, e);
+            control.InvalidateVisual();
         }
 
         /// <summary>

@@ -451,15 +451,15 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         #endregion
 
         /// <summary>
-        /// Rebuilds the placeholder rows from the bound column paths. It does nothing beyond
-        /// clearing ItemsSource when not in Design mode.
+        /// Rebuilds the placeholder rows from the bound column paths. It does nothing when not in
+        /// Design mode, so the live binding of the run modes stays.
         /// </summary>
         private void DisplayDesignTimeData()
         {
-            ItemsSource = null;
-
             if (Mode == ViewMode.Design)
             {
+                ItemsSource = null;
+
                 // Show dummy data in 'Design' mode
                 if (Items.Count > 0) Items.Clear();
 

@@ -88,11 +88,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         }
 
         /// <summary>
-        /// Only cell background and width changes affect this panel's painting.
+        /// Only cell background, width and visibility changes affect this panel's painting.
         /// </summary>
         private void OnColumnPropertyChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (e.Property == FormTableColumn.CellsBackgroundProperty || e.Property == DataGridColumn.WidthProperty)
+            if (e.Property == FormTableColumn.CellsBackgroundProperty || e.Property == DataGridColumn.WidthProperty || e.Property == DataGridColumn.VisibilityProperty)
             {
                 InvalidateVisual();
             }
@@ -154,11 +154,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             //draw selection band
             if (_selectedColumn != null && _selectedColumn.DisplayIndex >= 0)
             {
-                // DisplayIndex counts hidden columns too, while this offset sums only visible
-                // ones, so the band's position matches the screen only when no column before the
-                // selected one is hidden.
+                // The offset sums the visible columns shown before the selected one; DisplayIndex
+                // counts hidden columns too, so it is compared rather than counted.
                 double offset = 0;
-                for (int i = 0; i < _selectedColumn.DisplayIndex; i++)
+                for (int i = 0; i < visibleColumnsCount && visibleColumns.ElementAt(i).DisplayIndex < _selectedColumn.DisplayIndex; i++)
                 {
                     offset += visibleColumns.ElementAt(i).ActualWidth;
                 }

@@ -314,15 +314,13 @@ public class FormTableColumn : DataGridTextColumn
     protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
     {
         base.OnPropertyChanged(e);
-        // Changes to Width, DisplayIndex and HeaderBackground are all forwarded to the owning
-        // FormTable, when there is one.
-        if (e.Property == WidthProperty || e.Property == DisplayIndexProperty || e.Property == HeaderBackgroundProperty)
+        // Changes to Width, DisplayIndex, HeaderBackground and Visibility are all forwarded to the
+        // owning FormTable, when there is one.
+        if (e.Property == WidthProperty || e.Property == DisplayIndexProperty || e.Property == HeaderBackgroundProperty || e.Property == VisibilityProperty)
         {
             if (DataGridOwner is FormTable formTable) formTable.OnColumnPropertyChanged(this, e);
 
-            // The event always names WidthProperty, even for DisplayIndex or HeaderBackground
-            // changes. Only the old and new values tell the cases apart.
-            RaiseColumnPropertyChangedEvent(WidthProperty, e.OldValue, e.NewValue);
+            RaiseColumnPropertyChangedEvent(e.Property, e.OldValue, e.NewValue);
         }
     }
 
@@ -335,7 +333,8 @@ public class FormTableColumn : DataGridTextColumn
     private static void OnTextWrappingPropertyChanged(DependencyObject dObj,
         DependencyPropertyChangedEventArgs e)
     {
-        if (dObj is FormTableColumn column) column.CreateCellStyle();
+        // The cells keep the alignment their style has.
+        if (dObj is FormTableColumn column) column.CreateCellStyle(GetContentAlignment(column.CellStyle));
     }
 
     public void ResetColumnStyles()
@@ -354,11 +353,20 @@ public class FormTableColumn : DataGridTextColumn
         set
         {
             // An equal value is ignored, which avoids rebuilding both sealed styles for no change.
+            // The header and the cells keep the alignment their styles have.
             if (_padding.Equals(value)) return;
             _padding = value;
-            CreateHeaderStyle();
-            CreateCellStyle();
+            CreateHeaderStyle(GetContentAlignment(HeaderStyle));
+            CreateCellStyle(GetContentAlignment(CellStyle));
         }
+    }
+
+    /// <summary>
+    /// The content alignment a style sets, or null when it sets none.
+    /// </summary>
+    private static HorizontalAlignment? GetContentAlignment(Style style)
+    {
+        return style?.Setters.OfType<Setter>().FirstOrDefault(s => s.Property == Control.HorizontalContentAlignmentProperty)?.Value as HorizontalAlignment?;
     }
 
     public Style ColumnStyle
@@ -562,7 +570,7 @@ public class FormTableColumn : DataGridTextColumn
     /// <summary>
     ///     This event is raised when any of following properties gets changed
     ///     1) CellsBackground
-    ///     2) Width, DisplayIndex or HeaderBackground (reported as a Width change)
+    ///     2) Width, DisplayIndex, HeaderBackground or Visibility
     /// </summary>
     public event DependencyPropertyChangedEventHandler ColumnPropertyChanged;
 

@@ -81,6 +81,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
                 return;
             }
 
+            // The table it leaves keeps no handler to this thumb.
+            if (args.OldValue is FormTable oldTable)
+            {
+                oldTable.ColumnReordered -= view.OnTableColumnReordered;
+                oldTable.PropertyChanged -= view.OnTablePropertyChanged;
+                oldTable.ColumnPropertyChanged -= view.OnColumnPropertyChanged;
+            }
+
             var table = args.NewValue as FormTable;
             if (table == null)
             {
@@ -90,8 +98,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             view.SetBinding(WidthProperty, new Binding("TableInnerBorderWidth") { Source = table, Mode = BindingMode.OneWay });
             view.SetBackground();
             view.SetVisibility();
-            // Handlers are attached every time a new table is assigned and are never detached, so
-            // the table keeps this thumb referenced.
+            // Handlers are attached every time a new table is assigned, and detached above from
+            // the table before it.
             table.ColumnReordered += view.OnTableColumnReordered;
             table.PropertyChanged += view.OnTablePropertyChanged;
             table.ColumnPropertyChanged += view.OnColumnPropertyChanged;
@@ -99,7 +107,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
 
         private void OnColumnPropertyChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (e.Property == DataGridColumn.DisplayIndexProperty || e.Property == FormTableColumn.HeaderBackgroundProperty)
+            if (e.Property == DataGridColumn.DisplayIndexProperty || e.Property == FormTableColumn.HeaderBackgroundProperty || e.Property == DataGridColumn.VisibilityProperty)
             {
                 SetBackground();
                 SetVisibility();
@@ -167,10 +175,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             else
             {
                 // The last visible column hides its divider, so it does not double the table's
-                // outer border. As with the body panel, DisplayIndex counts hidden columns, so
-                // this matches only when hidden columns come after the visible ones.
-                var visibleTableCount = ParentTable.Columns.Where(c => c.Visibility == Visibility.Visible).OrderBy(c => c.DisplayIndex).Count();
-                Visibility = parent.DisplayIndex == visibleTableCount - 1 ? Visibility.Collapsed : Visibility.Visible;
+                // outer border. DisplayIndex counts hidden columns too, so the column is compared.
+                var lastVisibleColumn = ParentTable.Columns.Where(c => c.Visibility == Visibility.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
+                Visibility = parent.Column == lastVisibleColumn ? Visibility.Collapsed : Visibility.Visible;
             }
         }
     }
