@@ -107,11 +107,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
 
         public static FormTableColumn GetColumn(this IEnumerable<System.Windows.Controls.DataGridColumn> columnCollection, FormDataColumnInfo columnInfo)
         {
-           // Unlike ColumnEqauls, this does not check Path for null before reading it. Returns the
-           // first column whose binding path equals the property name, or null if none does.
+           // Returns the first column whose binding path equals the property name, or null if none
+           // does; a binding with no path matches nothing.
            return  columnCollection.OfType<FormTableColumn>().FirstOrDefault(c => c.Binding != null
                                                             && c.Binding is Binding
-                                                            && ((Binding)c.Binding).Path.Path == columnInfo.PropertyName);
+                                                            && ((Binding)c.Binding).Path?.Path == columnInfo.PropertyName);
         }
     }
 }

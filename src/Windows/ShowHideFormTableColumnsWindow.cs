@@ -51,8 +51,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
         }
         
         /// <summary>
-        /// With a null view no table is resolved, no columns load, and OK would dereference a null
-        /// SelectedTable.
+        /// With a null view no table is resolved, no columns load, and OK only closes the dialog.
         /// </summary>
         public ShowHideFormTableColumnsWindow(FormView view, IRFCommandService cmdService)
                 : base(cmdService)
@@ -121,7 +120,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
                         FormTableColumn column = TableColumnUtils.GetColumn(SelectedTable.Columns, colInfo);
                         // A column that exists on the table but is collapsed is treated as hidden
                         // and gets a fresh column object; showing it later adds that new object
-                        // only when no column with the same binding path is already on the table.
+                        // when no column with the same binding path is on the table, and otherwise
+                        // makes the table's column visible.
                         if (column != null && column.Visibility == Visibility.Visible)
                         {
                             _columnInfoCollection.Add(new ColumnInfo { Column = column, Visibility = Visibility.Visible });
@@ -265,8 +265,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
 
         private void btnShowAll_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // Every entry is recorded as Add, including ones already visible; on OK these are
-            // skipped because their binding path already exists on the table.
+            // Every entry is recorded as Add, including ones already visible; on OK these are not
+            // added again because their binding path already exists on the table.
             foreach (ColumnInfo col in lstAvailableColumns.Items.OfType<ColumnInfo>())
             {
                 _addRemoveColumnActions.Add(new AddRemoveColumnAction() { Column = col.Column, ActionType = ColumnActionType.Add });
@@ -285,9 +285,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
 
         private void btnHideAll_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // Every entry is recorded as Remove, including ones already hidden; on OK those find
-            // no matching table column and change nothing.
-            foreach (ColumnInfo col in lstUsedColumns.Items.OfType<ColumnInfo>())
+            // Only the visible entries are recorded as Remove, so a collapsed column the table
+            // holds stays on it.
+            foreach (ColumnInfo col in lstUsedColumns.Items.OfType<ColumnInfo>().Where(c => c.Visibility == Visibility.Visible))
             {
                 _addRemoveColumnActions.Add(new AddRemoveColumnAction() { Column = col.Column, ActionType = ColumnActionType.Remove });
                 col.Visibility = Visibility.Collapsed;
@@ -303,11 +303,16 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
                 if (action.ActionType == ColumnActionType.Add)
                 {
                     // Matching is by binding path, not by instance, so a column is never added
-                    // twice.
-                    if (!SelectedTable.Columns.ColumnExists(action.Column))
+                    // twice; a collapsed one the table holds is shown instead.
+                    FormTableColumn existing;
+                    if ((existing = SelectedTable.Columns.GetColumnIfExists(action.Column)) == null)
                     {
                         action.Column.Visibility = Visibility.Visible;
                         SelectedTable.Columns.Add(action.Column);
+                    }
+                    else
+                    {
+                        existing.Visibility = Visibility.Visible;
                     }
                 }
                 else if (action.ActionType == ColumnActionType.Remove)
@@ -321,8 +326,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
             }
             // Runs after all adds and removes so the fill column is picked from the final set of
             // columns.
-            SelectedTable.AdjustFillColumn();
-            SelectedTable.InvalidateVisual();
+            SelectedTable?.AdjustFillColumn();
+            SelectedTable?.InvalidateVisual();
             Close();
         }
 

@@ -397,6 +397,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
                         else
                             return new FormDataFieldInfo(context, attr.DisplayName)
                             {
+                                FormType = formType,
                                 GroupName = attr.FieldGroupName,
                                 FieldType = attr.FormFieldType,
                                 PropertyName = prop.Name,
@@ -416,6 +417,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
                                 BackgroundBrush = attr.BackgoundBrush,
                                 ForegroundBrush = attr.ForegroundBrush,
                                 StyleKey = attr.StyleKey,
+                                IsRestricted = CheckIfRestricted(context, dataModelType, prop)
                             };
                     }
                 }
