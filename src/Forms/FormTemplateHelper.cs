@@ -87,9 +87,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
             var uniqueCategory = allList.Select(x => (int?) x.TemplateInfo.Category).Distinct().ToList();
 
             var formsByCategory = new FormDataModelRepository(_context).GetCustomFormsByCategory(uniqueCategory);
-            // FillSubCategory runs once for each pair. If two pairs share a sub-category, the
-            // matching custom forms are added twice.
-            list.ForEach(item => FillSubCategory((int)item.SubCategory, allList, formsByCategory));
+            // FillSubCategory runs once for each pair and adds the custom forms of that pair's
+            // category and sub-category.
+            list.ForEach(item => FillSubCategory((int)item.Category, (int)item.SubCategory, allList, formsByCategory));
             return allList;
         }
 
@@ -108,7 +108,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
             var uniqueCategory = allList.Select(x => (int?)x.TemplateInfo.Category).Distinct().ToList();
 
             var formsByCategory = new FormDataModelRepository(_context).GetCustomFormsByCategory(uniqueCategory);
-            list.ForEach(item => FillSubCategory((int)item.SubCategory, allList, formsByCategory));
+            list.ForEach(item => FillSubCategory((int)item.Category, (int)item.SubCategory, allList, formsByCategory));
             return allList;
         }
 
@@ -271,15 +271,15 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
         {
             var formCategory = (int?)category;
             var formsByCategory = new FormDataModelRepository(_context).GetCustomFormsByCategory(formCategory);
-            FillSubCategory((int)subCategory, list, formsByCategory);
+            FillSubCategory(formCategory, (int)subCategory, list, formsByCategory);
 
         }
 
         /// <summary>
         /// Custom forms with no FormSubCategory are skipped. A new repository is created for each
-        /// form to resolve its sub-category.
+        /// form to resolve its category and sub-category, which must both match.
         /// </summary>
-        private void FillSubCategory(int? subCategory, List<FormTemplateDefinition> listDefinitions,
+        private void FillSubCategory(int? category, int? subCategory, List<FormTemplateDefinition> listDefinitions,
             IEnumerable<VALNEVIK.Huxley.API.Entities.ICustomForm> formsByCategory)
         {
             foreach (var item in formsByCategory)
@@ -292,7 +292,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
                     var type = (FormTemplateType)itemInt.Value;
                     new FormDataModelRepository(_context).GetFormCategoryAndSubCategory(type, out itemInt, out itemValue);
 
-                    if (itemValue == subCategory)
+                    if (itemInt == category && itemValue == subCategory)
                     {
                         // itemInt is reset because the out parameter replaced it with the
                         // category; the definition has to be built from the stored form type.

@@ -125,6 +125,24 @@ namespace VALNEVIK.Huxley.RF.Forms.Tests
         }
 
         [Fact]
+        public void PairsSharingASubcategoryListEachCustomFormOnceUnderItsOwnCategory()
+        {
+            SaveCustomForm("Cheque", FormTemplateType.VALNEVIKFormChequeLaser);
+            SaveCustomForm("Labels", FormTemplateType.VALNEVIKMailingLabel1);
+            var pairs = new[]
+            {
+                new FormTemplatePair { Category = FormCategories.Banking, SubCategory = FormSubCategories.Unspecified },
+                new FormTemplatePair { Category = FormCategories.Contacts, SubCategory = FormSubCategories.Unspecified }
+            };
+            var helper = Helper();
+
+            foreach (var definitions in new[] { helper.GetFormTemplateDefinitions(pairs), helper.GetFormTemplateDefinitionsForApi(pairs) })
+            {
+                Assert.Equal(new[] { "Cheque", "Labels" }, Keys(definitions.Where(d => !d.IsBaseTemplate)));
+            }
+        }
+
+        [Fact]
         public void ApiInfoFindsTheNamedCustomFormOfThePairsSubcategory()
         {
             SaveCustomForm("Mine", FormTemplateType.VALNEVIKInvoiceItemPlainPaper);
