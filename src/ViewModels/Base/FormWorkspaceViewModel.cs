@@ -189,7 +189,12 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
                 }
 
                 // Hosting the view in a Viewbox reparents it, so the view is laid out inside this
-                // Viewbox from here on.
+                // Viewbox from here on; the Viewbox of an earlier document lets it go first.
+                if (LogicalTreeHelper.GetParent(formView) is Viewbox earlierViewBox)
+                {
+                    earlierViewBox.Child = null;
+                }
+
                 var viewBox = new Viewbox { Child = formView };
 
                 viewBox.Measure(new Size(formView.PageSize.Width, formView.PageSize.Height));
@@ -279,8 +284,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
         }
 
         /// <summary>
-        /// Returns true even when export fails on file access or nothing is written; false only
-        /// when the view is not a FormView.
+        /// Returns false when the view is not a FormView or the file cannot be written; true
+        /// otherwise, also when there is no file name or print view and nothing is written.
         /// </summary>
         public override bool SaveAsXps(string fileName)
         {
@@ -342,6 +347,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
                 MessageBox.Show("The report could not be exported." + Environment.NewLine + "The '" + nameOfFile + "' file is already open or is read-only.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 //Log
                 RFLogger.LogError(ioEx);
+                return false;
             }
             catch (UnauthorizedAccessException uaEx)
             {
@@ -350,6 +356,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
                 MessageBox.Show("The report could not be exported." + Environment.NewLine + "The '" + nameOfFile + "' file is already open or is read-only.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 //Log
                 RFLogger.LogError(uaEx);
+                return false;
             }
             return true;
         }
