@@ -286,7 +286,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                 }
                 else if (e.CommandId == RFRibbonCommandName.RFRibbonCommandNameControlPrintAlways)
                 {
-                    control.FormControlPrintOption = FormControlPrintOption.IfConditionSpecified;
+                    control.FormControlPrintOption = FormControlPrintOption.PrintAlways;
                 }
                 else if (e.CommandId == RFRibbonCommandName.RFRibbonCommandNameControlPrintOnScreenOnly)
                 {
@@ -814,13 +814,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             var noOfPixelsInCM = 2.54 / 96;
             var gridSize = FormGridSizeInCM / noOfPixelsInCM;
             // IEEERemainder rounds the quotient to the nearest integer, so the remainder lies
-            // within half a grid step of zero. Subtracting it moves the top edge to the nearest
+            // within half a grid step of zero. Subtracting it moves each edge to the nearest
             // grid line. For example, with a 37.8 px grid, a top of 50 gives a remainder of 12.2,
-            // so the top becomes 37.8.
+            // so the top becomes 37.8, and a left of 70 gives -5.6, so the left becomes 75.6.
             var marginTop = Math.IEEERemainder(currentMargin.Top, gridSize);
             var marginLeft = Math.IEEERemainder(currentMargin.Left, gridSize);
-            //When dealing with negative numbers, convert to +
-            if (marginLeft < 0) marginLeft = marginLeft * (-1);
             currentMargin = new Thickness(currentMargin.Left - marginLeft, currentMargin.Top - marginTop, 0, 0);
             subView.Margin = currentMargin;
         }
