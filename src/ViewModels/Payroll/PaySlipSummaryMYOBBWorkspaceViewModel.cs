@@ -56,9 +56,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Payroll
 
 		/// <summary>
 		/// The name is "PAYS" followed by the client month and day, each padded to two digits. For
-		/// example, 7 March gives "PAYS0307". The current time is read twice, so a call that runs
-		/// across midnight can mix the month of one day with the day of the next.
+		/// example, 7 March gives "PAYS0307". Month and day come from one read of the client clock.
 		/// </summary>
-		public override string Name => $"PAYS{DateUtility.NowForClient().Month.ToString("0#")}{DateUtility.NowForClient().Day.ToString("0#")}";
+		public override string Name => $"PAYS{DateUtility.NowForClient():MMdd}";
     }
 }

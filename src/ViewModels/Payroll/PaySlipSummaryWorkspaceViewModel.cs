@@ -57,8 +57,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Payroll
 		/// <summary>
 		/// The name takes the same form as the business edition summary: "PAYS", then two-digit
 		/// month, then two-digit day, so 25 December gives "PAYS1225". Month and day come from
-		/// separate reads of the client clock.
+		/// one read of the client clock.
 		/// </summary>
-		public override string Name => $"PAYS{DateUtility.NowForClient().Month.ToString("0#")}{DateUtility.NowForClient().Day.ToString("0#")}";
+		public override string Name => $"PAYS{DateUtility.NowForClient():MMdd}";
     }
 }

@@ -32,13 +32,17 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
                 var visibility = string.IsNullOrEmpty(model.ClassificationType) ? Visibility.Hidden : Visibility.Visible;
                 ClassificationLabel.Visibility = visibility;
                 ClassificationText.Visibility = visibility;
-                // Either condition alone hides the annual salary pair. Nothing here sets it back
-                // to Visible.
+                // Either condition alone hides the annual salary pair; other slips show it.
                 if (model.StpEmploymentBasis == VALNEVIK.Huxley.API.Entities.StpEmploymentBasis.FullTime ||
                         model.EmploymentStatus == VALNEVIK.Huxley.API.Entities.EmploymentStatus.Director)
                 {
                     AnnualSalaryLabel.Visibility = Visibility.Hidden;
                     AnnualSalaryValue.Visibility = Visibility.Hidden;
+                }
+                else
+                {
+                    AnnualSalaryLabel.Visibility = Visibility.Visible;
+                    AnnualSalaryValue.Visibility = Visibility.Visible;
                 }
             }
         }

@@ -34,7 +34,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
                 ClassificationLabel.Visibility = visibility;
                 ClassificationText.Visibility = visibility;
                 // Full-time basis or director status is enough to hide the annual salary label and
-                // value.
+                // value; other slips show them.
                 if(
                     model.StpEmploymentBasis == VALNEVIK.Huxley.API.Entities.StpEmploymentBasis.FullTime ||
                     model.EmploymentStatus == VALNEVIK.Huxley.API.Entities.EmploymentStatus.Director
@@ -42,6 +42,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
                 {
                     AnnualSalaryLabel.Visibility = System.Windows.Visibility.Hidden;
                     AnnualSalaryValue.Visibility = System.Windows.Visibility.Hidden;
+                }
+                else
+                {
+                    AnnualSalaryLabel.Visibility = System.Windows.Visibility.Visible;
+                    AnnualSalaryValue.Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }

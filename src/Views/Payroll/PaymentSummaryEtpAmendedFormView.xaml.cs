@@ -16,6 +16,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
             InitializeComponent();
         }
 
+        private bool _taxableBoxesMoved;
+
         protected override void OnViewDataContextChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnViewDataContextChanged(e);
@@ -46,10 +48,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
                 return;
             }
             
-            // Shifts are taken from the current margins rather than fixed values, so every run of
-            // this method moves the taxable boxes a further 90 left.
-            if (!formModel.IsBeforeEtpCodeIntroduction)
+            // Shifts are taken from the current margins rather than fixed values, so the boxes are
+            // moved once, by the first later record the view shows.
+            if (!formModel.IsBeforeEtpCodeIntroduction && !_taxableBoxesMoved)
             {
+                _taxableBoxesMoved = true;
                 ////Taxable part before Etp Code introduction
                 var newMarginPartLeft = LabelTaxableDollarPreEtpCode.Margin.Left - 90;
                 LabelTaxableDollarPreEtpCode.Margin = new Thickness(newMarginPartLeft, LabelTaxableDollarPreEtpCode.Margin.Top, LabelTaxableDollarPreEtpCode.Margin.Right, LabelTaxableDollarPreEtpCode.Margin.Bottom);

@@ -23,6 +23,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
             var pageMarginNewValue = RFPageInfoFactory.GetPageMargins().FirstOrDefault(m => m.Name == PageMarginName.Normal);
             this.SetPageMargin(pageMarginNewValue);
         }
+
+        private bool _taxableFieldsMoved;
+
         /// <summary>
         /// Layout depends on the bound model, so it is recomputed whenever the data context
         /// changes, after the base class has handled the change.
@@ -57,8 +60,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
 
             // Forms after the payment-code introduction move the taxable and tax-free fields. The
             // moves are relative to the current margins; for example, a Left of 300 becomes 210.
-            if (!paymentSummaryModel.IsBeforeEtpCodeIntroduction)
+            // They are made once, by the first later record the view shows.
+            if (!paymentSummaryModel.IsBeforeEtpCodeIntroduction && !_taxableFieldsMoved)
             {
+                _taxableFieldsMoved = true;
                 // Shift the taxable component fields 90 units to the left
                 LabelTaxableDollarPreEtpCode.Margin = new Thickness(LabelTaxableDollarPreEtpCode.Margin.Left - 90, LabelTaxableDollarPreEtpCode.Margin.Top, LabelTaxableDollarPreEtpCode.Margin.Right, LabelTaxableDollarPreEtpCode.Margin.Bottom);
                 DataRectTaxableComponentPreEtpCode.Margin = new Thickness(DataRectTaxableComponentPreEtpCode.Margin.Left - 90, DataRectTaxableComponentPreEtpCode.Margin.Top, DataRectTaxableComponentPreEtpCode.Margin.Right, DataRectTaxableComponentPreEtpCode.Margin.Bottom);
