@@ -46,7 +46,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Documents
             // Made with the parameterless constructor, the control draws nothing.
             if (_element != null)
             {
-                var tempBrush = new VisualBrush(_element) { TileMode = TileMode.None, Stretch = Stretch.None, AlignmentX = AlignmentX.Left };
+                var tempBrush = new VisualBrush(_element) { TileMode = TileMode.None, Stretch = Stretch.None, AlignmentX = AlignmentX.Left, AlignmentY = AlignmentY.Top };
                 drawingContext.DrawRectangle(tempBrush, null, new Rect(0, 0, ActualWidth, ActualHeight));
             }
         }

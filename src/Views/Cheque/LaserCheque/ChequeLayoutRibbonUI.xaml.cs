@@ -54,7 +54,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Cheque.LaserCheque
         /// </summary>
         private object GetItem(ChequeLayout layoutType)
         {
-            return this.cmbChequeLayout.Items.OfType<ChequeLayout>().FirstOrDefault(c => c == layoutType);
+            return this.cmbChequeLayout.Items.OfType<ChequeLayout>().Where(c => c == layoutType).Cast<object>().FirstOrDefault();
         }
 
         #endregion
