@@ -366,7 +366,7 @@ public class FormTableColumn : DataGridTextColumn
     /// </summary>
     private static HorizontalAlignment? GetContentAlignment(Style style)
     {
-        return style?.Setters.OfType<Setter>().FirstOrDefault(s => s.Property == Control.HorizontalContentAlignmentProperty)?.Value as HorizontalAlignment?;
+        return (HorizontalAlignment?)style?.Setters.OfType<Setter>().FirstOrDefault(s => s.Property == Control.HorizontalContentAlignmentProperty)?.Value;
     }
 
     public Style ColumnStyle
@@ -613,12 +613,7 @@ public class FormTableColumn : DataGridTextColumn
     /// </summary>
     public TextAlignment GetHorizontalAlignment()
     {
-        var horizontalAlignment = HorizontalAlignment.Left;
-        var style = CellStyle;
-        if (style != null)
-            if (style.Setters.FirstOrDefault(s => s is Setter && ((Setter)s).Property ==
-                                                  Control.HorizontalContentAlignmentProperty) is Setter setter)
-                horizontalAlignment = (HorizontalAlignment)setter.Value;
+        var horizontalAlignment = GetContentAlignment(CellStyle) ?? HorizontalAlignment.Left;
 
         switch (horizontalAlignment)
         {

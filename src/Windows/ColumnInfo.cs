@@ -71,23 +71,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
 
 
         /// <summary>
-        /// Same test as GetColumnIfExists, returning only whether a match was found.
-        /// </summary>
-        public static bool ColumnExists(this IEnumerable<System.Windows.Controls.DataGridColumn> columnCollection, FormTableColumn column)
-        {
-            var exists = false;
-            foreach (var col in columnCollection.OfType<FormTableColumn>())
-            {
-                if (col.ColumnEqauls(column))
-                {
-                    exists = true;
-                    break;
-                }
-            }
-            return exists;
-        }
-
-        /// <summary>
         /// Returns the table's own column instance, which may differ from the passed one, so Remove
         /// gets an object the collection actually holds.
         /// </summary>
