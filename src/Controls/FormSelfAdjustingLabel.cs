@@ -134,7 +134,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
                                     var property = typeof(FormSelfAdjustingLabel).GetDependencyProperty(propertyName);
                                     if (property != null)
                                     {
-                                        SetValue(property, property.PropertyType.GetStronglyTypeValue(propertyValue));
+                                        SetValue(property, property.PropertyType.GetStronglyTypedValue(propertyValue));
                                     }
                                 }
                             }

@@ -39,7 +39,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         {
             DrawingBrush brush = new DrawingBrush();
 
-            GeometryDrawing drawingGroup = new GeometryDrawing();
+            GeometryDrawing geometryDrawing = new GeometryDrawing();
             // The dashed frame sits 6 px inside each edge, so 12 px is taken off each size; Width
             // is NaN when unset, so the measured size is used then. A 200 by 100 control gives a
             // 188 by 88 rectangle at (6, 6).
@@ -51,7 +51,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             if (geWidth <= 0 || geHeight <= 0)
                 return;
 
-            drawingGroup.Geometry = new RectangleGeometry(new Rect(6, 6, geWidth, geHeight));
+            geometryDrawing.Geometry = new RectangleGeometry(new Rect(6, 6, geWidth, geHeight));
 
 
             double borderThickness = 1;
@@ -67,9 +67,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
                 borderBrush = new SolidColorBrush(Colors.Gray) { Opacity = 0.6 };
             }
 
-            drawingGroup.Pen = new Pen(borderBrush, borderThickness) { DashStyle = borderDashStyle };
-            drawingGroup.Brush = Brushes.Transparent;
-            brush.Drawing = drawingGroup;
+            geometryDrawing.Pen = new Pen(borderBrush, borderThickness) { DashStyle = borderDashStyle };
+            geometryDrawing.Brush = Brushes.Transparent;
+            brush.Drawing = geometryDrawing;
 
             // The frame is painted as the background brush, so it also takes mouse hits across the
             // whole control.
@@ -107,11 +107,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         {
             Point position = e.GetPosition(this);
 
-            double seWidth = double.IsNaN(this.Width) ? this.ActualWidth : this.Width;
-            double seHeight = double.IsNaN(this.Height) ? this.ActualHeight : this.Height;
+            double width = double.IsNaN(this.Width) ? this.ActualWidth : this.Width;
+            double height = double.IsNaN(this.Height) ? this.ActualHeight : this.Height;
             // Same 6 px inset as the drawn frame: clicks inside go on to the normal handling,
             // clicks on the frame band select the placeholder itself.
-            Rect rect = new Rect(6, 6, seWidth - 12, seHeight - 12);
+            Rect rect = new Rect(6, 6, width - 12, height - 12);
 
             if (rect.Contains(position))
             {
@@ -149,9 +149,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             {
                 Point position = e.GetPosition(this);
 
-                double copWidth = double.IsNaN(this.Width) ? this.ActualWidth : this.Width;
-                double copHeight = double.IsNaN(this.Height) ? this.ActualHeight : this.Height;
-                Rect rect = new Rect(6, 6, copWidth - 12, copHeight - 12);
+                double width = double.IsNaN(this.Width) ? this.ActualWidth : this.Width;
+                double height = double.IsNaN(this.Height) ? this.ActualHeight : this.Height;
+                Rect rect = new Rect(6, 6, width - 12, height - 12);
 
                 //Highlight the controls's border when mouse entered else remove the highlighting
                 if (!rect.Contains(position) && IsMouseDirectlyOver)

@@ -18,11 +18,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             // FlattenHierarchy lets a property registered on a base type be found through a
             // derived type; a field that exists but does not hold a DependencyProperty also yields
             // null.
-            FieldInfo propertyInfo = type.GetField(propertyName, BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy);
+            FieldInfo fieldInfo = type.GetField(propertyName, BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy);
 
-            if (propertyInfo != null)
+            if (fieldInfo != null)
             {
-                retVal = propertyInfo.GetValue(null) as DependencyProperty;
+                retVal = fieldInfo.GetValue(null) as DependencyProperty;
             }
 
             return retVal;
@@ -33,7 +33,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         /// listed falls through and gets the string back with each doubled backslash collapsed to
         /// one.
         /// </summary>
-        public static object GetStronglyTypeValue(this Type type, string value)
+        public static object GetStronglyTypedValue(this Type type, string value)
         {
             // Implement for specific Types you need.
             if (type == typeof(System.Int16))
