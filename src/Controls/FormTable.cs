@@ -88,10 +88,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         }
 
         /// <summary>
-        /// Despite its name, this adds no column. It only replaces star widths on visible columns
-        /// with SizeToHeader and forces a layout.
+        /// Replaces star widths on visible columns with SizeToHeader and forces a layout.
         /// </summary>
-        private void AddFillColumn()
+        private void SizeStarColumnsToHeader()
         {
             var visibleColumns = Columns.Where(c => c.Visibility == Visibility.Visible);
 
@@ -131,7 +130,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             // With rows present, star-sized columns are turned into header-sized columns. This
             // stops them absorbing the width just given to the last column.
             if (HasItems)
-                AddFillColumn();
+                SizeStarColumnsToHeader();
         }
 
         protected override void OnPreviewMouseDoubleClick(MouseButtonEventArgs e)
@@ -325,9 +324,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
 
             // Every page gets the same height, the table height less the header. For example, a
             // 200 high table with a 30 high header leaves 170 for rows on each page.
-            var avaiableHeight = ActualHeight - headerHeight;
+            var availableHeight = ActualHeight - headerHeight;
 
-            var remainHeight = avaiableHeight;
+            var remainHeight = availableHeight;
 
             if (Items != null && Items.Count > 0)
             {
@@ -358,7 +357,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
                         // one page still goes on a single page and overflows it.
                         pageIndex++; // assuming the detail block is not spanning more than 2 pages, this controls aviave space by the another page so no content overflow
                         _printPageItems.AddNewPage(pageIndex);
-                        remainHeight = avaiableHeight;
+                        remainHeight = availableHeight;
 
                         _printPageItems.AddDataVisual(pageIndex, row);
                         remainHeight -= rowHeight;
@@ -736,18 +735,18 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         /// </summary>
         private void SetProductBasedColumnVisibility(PropertyInfo propInfo, FormTableColumn column)
         {
-            var ProductCode = (int)RFResourcesProductInfo.Current.ProductCode;
-            var CurrentProductRegion = RFResourcesProductInfo.Current.ComplianceRegion;
+            var productCode = (int)RFResourcesProductInfo.Current.ProductCode;
+            var currentProductRegion = RFResourcesProductInfo.Current.ComplianceRegion;
 
             var attrs = propInfo.GetCustomAttributes(typeof(ProductRestrictionsAttribute), true);
             if (attrs.Length == 0) return;
 
             var attrProps = attrs.Cast<ProductRestrictionsAttribute>();
 
-            column.IsRestricted = attrProps.Any(p => (int)p.Product == ProductCode);
+            column.IsRestricted = attrProps.Any(p => (int)p.Product == productCode);
             if (!column.IsRestricted)
             {
-                column.IsRestricted = attrProps.Any(p => p.Region == CurrentProductRegion);
+                column.IsRestricted = attrProps.Any(p => p.Region == currentProductRegion);
             }
 
             // restrict columns that are multicurrency dependent in case the Current Ledger Object does not support it
@@ -841,7 +840,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
         public void OnCancel()
         {
             // supress the IsEditing true -> false change when the cancel gets raised from selecting a new column
-            if (!_supressCancel)
+            if (!_suppressCancel)
                 IsEditing = false;
         }
 
@@ -871,14 +870,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
             }
             _selectedComponents.Clear();
 
-            _supressCancel = false;
+            _suppressCancel = false;
 
             if (isSelected && component != null)
             {
                 _selectedComponents.Add(component);
                 // Set while the selection service raises its event, so an OnCancel triggered by
                 // picking a new column does not leave editing mode.
-                _supressCancel = true;
+                _suppressCancel = true;
             }
 
             if (component is ISelectableComponent selectedHeaderEditor)
@@ -892,10 +891,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Controls
 
             // Reset right after raising the event, so only a cancel raised during that event is
             // suppressed.
-            _supressCancel = false;
+            _suppressCancel = false;
         }
 
-        private bool _supressCancel = false;
+        private bool _suppressCancel = false;
 
         public Brush Fill { get; set; }
 
