@@ -44,11 +44,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         /// <returns>FormDataFieldInfo object</returns>
         public static FormDataFieldInfo GetFieldInfo(IRFServiceContext context, FormTemplateType formType, Type dataModelType, string propertyName)
         {
-            Type dataModelType1 = dataModelType;
             // GetProperty returns null when no public property has this name, and the next line
             // then throws NullReferenceException; callers must pass an existing public property
             // name.
-            PropertyInfo prop = dataModelType1.GetProperty(propertyName);
+            PropertyInfo prop = dataModelType.GetProperty(propertyName);
             object[] attrs = prop.GetCustomAttributes(typeof(FormFieldAttribute), true);
             if (attrs.Length > 0)
             {
@@ -131,10 +130,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         public static IEnumerable<FormDataFieldInfo> GetFieldInfos(IRFServiceContext context, FormTemplateType formType, Type dataModelType)
         {
             var fields = new List<FormDataFieldInfo>();
-            Type dataModelType1 = dataModelType;
             // Only public properties are scanned, and the list keeps the order reflection returns
             // them in, which is not guaranteed to be declaration order.
-            var props = dataModelType1.GetProperties();
+            var props = dataModelType.GetProperties();
             foreach (var prop in props)
             {
                 object[] attrs = prop.GetCustomAttributes(typeof(FormFieldAttribute), true);
@@ -214,8 +212,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         public static IEnumerable<FormDataTableInfo> GetTableInfos(IRFServiceContext context, FormTemplateType formType, Type dataModelType)
         {
             var dataInfoList = new List<FormDataTableInfo>();
-            Type dataModelType1 = dataModelType;
-            var props = dataModelType1.GetProperties();
+            var props = dataModelType.GetProperties();
             foreach (var prop in props)
             {
                 // Only FormTableAttribute is read here, so a property can be both a field and a
@@ -265,10 +262,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         /// <returns>FormDataColumnInfo</returns>
         public static FormDataColumnInfo GetTableColumnInfo(IRFServiceContext context, FormTemplateType formType, Type dataModelType, string propertyName)
         {
-            Type dataModelType1 = dataModelType;
             // As in GetFieldInfo, an unknown property name makes prop null and the next line
             // throws.
-            PropertyInfo prop = dataModelType1.GetProperty(propertyName);
+            PropertyInfo prop = dataModelType.GetProperty(propertyName);
             object[] attrs = prop.GetCustomAttributes(typeof(FormTableColumnAttribute), true);
             if (attrs.Length > 0)
             {
@@ -313,10 +309,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         public static IEnumerable<FormDataColumnInfo> GetTableColumnInfos(IRFServiceContext context, FormTemplateType formType, Type dataModelType)
         {
             var fields = new List<FormDataColumnInfo>();
-            Type dataModelType1 = dataModelType;
             // Returns every Column property of the type, including invisible and restricted ones,
             // in reflection order.
-            var props = dataModelType1.GetProperties();
+            var props = dataModelType.GetProperties();
             foreach (var prop in props)
             {
                 object[] attrs = prop.GetCustomAttributes(typeof(FormTableColumnAttribute), true);
@@ -434,21 +429,20 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         {
             Type element = null;
             
-            var type = collectionType;
-            if (type != null)
+            if (collectionType != null)
             {
-                Type[] interfaces = type.GetInterfaces();
+                Type[] interfaces = collectionType.GetInterfaces();
                 // No-interface check
                 if (interfaces.Length == 0) return element;
-                // type is IEnumerable; 
+                // collectionType is IEnumerable; 
                 if (interfaces.Contains(typeof(IEnumerable)))
                 {
                     // Arrays give their element type directly, e.g. Foo[] gives Foo.
-                    if (type.IsArray)
-                        element = type.GetElementType();
-                    else if (type.IsGenericType)
+                    if (collectionType.IsArray)
+                        element = collectionType.GetElementType();
+                    else if (collectionType.IsGenericType)
                     {
-                        Type[] types = type.GetGenericArguments();
+                        Type[] types = collectionType.GetGenericArguments();
                         // For a generic type the single type argument is taken as the element,
                         // e.g. List<Foo> gives Foo; a generic with two arguments such as
                         // Dictionary<K,V> gives null.
