@@ -49,7 +49,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
         /// path strings match. Null arguments, other binding types or a missing path give false,
         /// even for the same instance.
         /// </summary>
-        public static bool ColumnEqauls(this FormTableColumn column1, FormTableColumn column2)
+        public static bool ColumnEquals(this FormTableColumn column1, FormTableColumn column2)
         {
             if (column1 != null && column2 != null)
             {
@@ -79,7 +79,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
             FormTableColumn retVal = null;
             foreach (var col in columnCollection.OfType<FormTableColumn>())
             {
-                if (col.ColumnEqauls(column))
+                if (col.ColumnEquals(column))
                 {
                     retVal = col;
                     break;

@@ -35,14 +35,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
             var mmGridSize = new FormGridSizeDef {Size = 0.1, Unit = FormGridSizeUnit.cm};
             var quarterCmGridSize = new FormGridSizeDef { Size = 0.25, Unit = FormGridSizeUnit.cm };
             var halfCmGridSize = new FormGridSizeDef {Size = 0.5, Unit = FormGridSizeUnit.cm};
-            var threeQaurtersCmGridSize = new FormGridSizeDef { Size = 0.75, Unit = FormGridSizeUnit.cm };
+            var threeQuartersCmGridSize = new FormGridSizeDef { Size = 0.75, Unit = FormGridSizeUnit.cm };
             var oneCmGridSize = new FormGridSizeDef {Size = 1, Unit = FormGridSizeUnit.cm};
             var thickGuides = new FormGridSizeDef {Size = 5, Unit = FormGridSizeUnit.cm};
 
             cmbGridSizes.Items.Add(mmGridSize);
             cmbGridSizes.Items.Add(quarterCmGridSize);
             cmbGridSizes.Items.Add(halfCmGridSize);
-            cmbGridSizes.Items.Add(threeQaurtersCmGridSize);
+            cmbGridSizes.Items.Add(threeQuartersCmGridSize);
             cmbGridSizes.Items.Add(oneCmGridSize);
             cmbGridSizes.Items.Add(thickGuides);
 

@@ -63,7 +63,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
                 SelectionService = View.GetService(typeof (IRFComponentSelectionService)) as IRFComponentSelectionService;
                 // Resolved once at construction; a later change of selection in the designer does
                 // not reach this dialog.
-                GetSelecetdTable();
+                GetSelectedTable();
             }
             Loaded += ShowHideFormTableColumnsWindow_Loaded;
         }
@@ -184,7 +184,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows
             return newFormTableColumn;
         }
 
-        private void GetSelecetdTable()
+        private void GetSelectedTable()
         {
             if (SelectionService != null)
             {

@@ -98,16 +98,16 @@ namespace VALNEVIK.Huxley.RF.Forms.Data.ViewModels.Cheque
 			var chequeParameters = dataParameters.OfType<FormChequeParams>();
 			// The parameters are materialised once so that Count and GroupBy do not run the OfType
 			// filter twice.
-			var encumberParameters = chequeParameters as List<FormChequeParams> ?? chequeParameters.ToList();
+			var chequeParameterList = chequeParameters as List<FormChequeParams> ?? chequeParameters.ToList();
 			// With no cheque parameters, an empty sequence is returned rather than the list.
-			if (encumberParameters.Count <= 0)
+			if (chequeParameterList.Count <= 0)
 			{
 				return Enumerable.Empty<FormChequeBaseDataModel>();
 			}
 
 			// One repository call is made per layout present, e.g. ids [1,2] with Regular and [3]
 			// with Refund give two calls.
-			var groupedCheques = encumberParameters.GroupBy(p => p.Layout);
+			var groupedCheques = chequeParameterList.GroupBy(p => p.Layout);
 
 			foreach (var group in groupedCheques)
 			{
