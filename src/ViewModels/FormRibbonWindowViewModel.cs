@@ -22,13 +22,13 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
     public class FormRibbonWindowViewModel : RFRibbonWindowViewModel
     {
         private RFCommand _saveFormCommand;
-        private RFCommand _UndoCommand;
+        private RFCommand _undoCommand;
         private RFCommand _insertTableCommand;
         private RFCommand _changeGridOptionsCommand;
         private RFCommand _setPrintOptionCommand;
         private RFCommand _setPrintOptionEveryPageCommand;
         private RFCommand _setPrintOptionFirstPageCommand;
-        private RFCommand _setPrintOptionFirstLastCommand;
+        private RFCommand _setPrintOptionLastPageCommand;
         private RFCommand _showHideFormTableColumnsCommand;
         private RFCommand _deleteFormTableCommand;
         private RFCommand _editFormTableColumnHeadersCommand;
@@ -40,7 +40,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
 
         private TableBorderType _selectedBorderType;
         private double _tableBorderWidth;
-        private Color? _selecetdTableBorderColor;
+        private Color? _selectedTableBorderColor;
         private FormControlPrintOption? _printOption;
 
         private bool _isSelectedTableEditing;
@@ -66,7 +66,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
             get
             {
                 // Undo is enabled only while the workspace undo manager holds at least one entry.
-                return _UndoCommand ?? (_UndoCommand = new RFCommand(RFRibbonCommandName.Undo, OnUndoCommandExecuted, CanUndoCommandExecute));
+                return _undoCommand ?? (_undoCommand = new RFCommand(RFRibbonCommandName.Undo, OnUndoCommandExecuted, CanUndoCommandExecute));
             }
         }
 
@@ -122,9 +122,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
         {
             get
             {
-                // The backing field name says FirstLast, but this property builds the last-page
-                // command.
-                return _setPrintOptionFirstLastCommand ?? (_setPrintOptionFirstLastCommand = new RFCommand(
+                return _setPrintOptionLastPageCommand ?? (_setPrintOptionLastPageCommand = new RFCommand(
                        RFRibbonCommandName.FTSetPrintOptionLastPageCommand, OnRFCommandExecuted, CanRFCommandExecute));
             }
         }
@@ -243,10 +241,10 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
 
         public Color? SelectedTableBorderColor
         {
-            get { return _selecetdTableBorderColor; }
+            get { return _selectedTableBorderColor; }
             set
             {
-                _selecetdTableBorderColor = value;
+                _selectedTableBorderColor = value;
                 RaisePropertyChangedEvent("SelectedTableBorderColor");
             }
         }
