@@ -204,27 +204,27 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
 
             FixedDocument document = null;
 
-            var formView1 = formViews.First();
+            var firstFormView = formViews.First();
 
             // A form containing a FormTable is forced to a single cell, which also changes the
             // view's stored Rows and Columns.
-            if (formView1.BodyItems.Count > 0 &&
-                formView1.BodyItems.OfType<FormTable>().Any())
+            if (firstFormView.BodyItems.Count > 0 &&
+                firstFormView.BodyItems.OfType<FormTable>().Any())
             {
-                formView1.Rows = 1;
-                formView1.Columns = 1;
+                firstFormView.Rows = 1;
+                firstFormView.Columns = 1;
             }
 
             RFPrintPreviewGenerator pgen;
 
             // Only the first view decides between multi-cell and single-page generation.
-            if (formView1.Rows > 1 || formView1.Columns > 1)
+            if (firstFormView.Rows > 1 || firstFormView.Columns > 1)
             {
                 pgen = new FormMultiCellBasedPrintPreviewGenerator(formViews, numOfCopies);
             }
             else
             {
-                pgen = new FormPrintPreviewGenerator(formView1);
+                pgen = new FormPrintPreviewGenerator(firstFormView);
             }
 
             document = pgen.GetDocument();
@@ -235,8 +235,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
                 // document.
                 var printTicket = new PrintTicket
                 {
-                    PageOrientation = formView1.Orientation,
-                    PageMediaSize = formView1.PageMediaSize
+                    PageOrientation = firstFormView.Orientation,
+                    PageMediaSize = firstFormView.PageMediaSize
                 };
                 document.PrintTicket = printTicket;
 

@@ -97,9 +97,9 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Cheque
                     FixedPage newPage = new FixedPage();
                     newPage.Children.Add(printPage);
                     // A PageContent receives its FixedPage through IAddChild.AddChild.
-                    PageContent mypage = new PageContent();
-                    ((System.Windows.Markup.IAddChild)mypage).AddChild(newPage);
-                    outputDocument.Pages.Add(mypage);
+                    PageContent newPageContent = new PageContent();
+                    ((System.Windows.Markup.IAddChild)newPageContent).AddChild(newPage);
+                    outputDocument.Pages.Add(newPageContent);
                 }
             }
             return outputDocument;

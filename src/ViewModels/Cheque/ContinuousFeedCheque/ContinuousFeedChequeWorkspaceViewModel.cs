@@ -24,8 +24,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Cheque.ContinuousFeedCheque
         {
         }
 
-        public ContinuousFeedChequeWorkspaceViewModel(IRFServiceContext context, RFDataParameterCollection dataparameters)
-            : base(context, dataparameters)
+        public ContinuousFeedChequeWorkspaceViewModel(IRFServiceContext context, RFDataParameterCollection dataParameters)
+            : base(context, dataParameters)
         {
             // Must run after base construction so View and Serializer are available.
             UpdateView();
