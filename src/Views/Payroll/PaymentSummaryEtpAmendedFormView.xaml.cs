@@ -22,7 +22,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
         {
             base.OnViewDataContextChanged(e);
 
-            SetConrolsVisibilityAndPostions();
+            SetControlsVisibilityAndPositions();
 
         }
 
@@ -32,7 +32,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
         /// Moves and shows or hides the form's boxes to match the record: pre-payment-code records
         /// keep the XAML layout, later records get the taxable and tax-free boxes moved.
         /// </summary>
-        private void SetConrolsVisibilityAndPostions()
+        private void SetControlsVisibilityAndPositions()
         {
             // Returns without changing anything until a workspace and data view model are
             // attached.

@@ -33,14 +33,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Payroll
         protected override void OnViewDataContextChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnViewDataContextChanged(e);
-            SetConrolsVisibilityAndPostions();
+            SetControlsVisibilityAndPositions();
         }
 
         /// <summary>
         /// Method to set the controls visibility and change the size of the label based on the before and after ETP introduction
         /// so the label wont overlap the textbox
         /// </summary>
-        private void SetConrolsVisibilityAndPostions()
+        private void SetControlsVisibilityAndPositions()
         {
             // With no workspace or data view model yet, there is nothing to lay out and the XAML
             // positions stay as they are.
