@@ -40,7 +40,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
         private const double GridLineBrushOpacityLevel1 = 0.8;
         private const double GridLineBrushOpacityLevel2 = 0.5;
         private const double MinimumBoxLimit = 0.5;
-        private const double SmallDashTickness = 0.1;
+        private const double SmallDashThickness = 0.1;
         private IEnumerable<IFormControl> _formControls;
 
         #region Overrides
@@ -379,8 +379,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
 
                     if (field is FormGeneralFieldInfo)
                     {
-                        var generatlField = field as FormGeneralFieldInfo;
-                        if (generatlField.CommonFieldType == FormGeneralFieldType.PageNumber)
+                        var generalField = field as FormGeneralFieldInfo;
+                        if (generalField.CommonFieldType == FormGeneralFieldType.PageNumber)
                         {
                             var pageNumberControl = new RFPageNumber { Margin = new Thickness(commonMargin, commonMargin, 0, 0) };
                             if (ActiveViewPart != null)
@@ -624,7 +624,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             FormGridSize = new FormGridSizeDef()
             {
                 Unit = Windows.FormGridSizeUnit.cm,
-                Size = SmallDashTickness
+                Size = SmallDashThickness
             };
             // The setter acts only when the value changes, so this assignment runs
             // UpdateSnapToGridState because the field starts as false.
@@ -654,8 +654,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                 snappedIControlTobeAdded.SnapToFormGrid = SnapControlsToGrid;
                 // 2.54 cm per inch over 96 px per inch gives centimetres per pixel. Dividing a
                 // size in cm by it yields pixels, for example 0.1 cm becomes about 3.78 px.
-                var noOfPixelsInCM = 2.54 / 96;
-                var gridSize = FormGridSizeInCM / noOfPixelsInCM;
+                var cmPerPixel = 2.54 / 96;
+                var gridSize = FormGridSizeInCM / cmPerPixel;
                 snappedIControlTobeAdded.SnappingGridSizeInPx = gridSize;
 
                 //Check for Sub Form View
@@ -675,31 +675,31 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                         {
                             // This cast throws if a subform child implements IFormControl but not
                             // ISnapableControl.
-                            var snappedChildItems = (ISnapableControl)formControl;
-                            snappedChildItems.SnapToFormGrid = SnapControlsToGrid;
-                            snappedChildItems.SnappingGridSizeInPx = FormGridSizeInCM / noOfPixelsInCM;
+                            var snappedChildItem = (ISnapableControl)formControl;
+                            snappedChildItem.SnapToFormGrid = SnapControlsToGrid;
+                            snappedChildItem.SnappingGridSizeInPx = FormGridSizeInCM / cmPerPixel;
                         }
                     }
                     //Handle Control Change event for childitems inside sub form
                     subFormView.FormControlCollectionChanged += BodyFormControlCollectionChanged;
                 }
             }
-            var subFormRemovedFromHeader = e.RFControlRemoved as SubFormViewPlaceHolder;
+            var removedSubFormView = e.RFControlRemoved as SubFormViewPlaceHolder;
             // Detaching the handler stops a removed subform from keeping this view subscribed to
             // its changes.
-            if (subFormRemovedFromHeader != null)
+            if (removedSubFormView != null)
             {
                 //Unsubscribe the form collection changed events
-                subFormRemovedFromHeader.FormControlCollectionChanged -= BodyFormControlCollectionChanged;
+                removedSubFormView.FormControlCollectionChanged -= BodyFormControlCollectionChanged;
             }
         }
 
-        public void SetPageMargin(RFPageMargin pageMarign)
+        public void SetPageMargin(RFPageMargin pageMargin)
         {
-            if (pageMarign == null) return;
+            if (pageMargin == null) return;
 
-            PageMargin = pageMarign.Value;
-            MarginName = pageMarign.Name;
+            PageMargin = pageMargin.Value;
+            MarginName = pageMargin.Name;
         }
 
         private IEnumerable<IFormControl> AllFormElements
@@ -811,8 +811,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                 return;
 
             var currentMargin = subView.Margin;
-            var noOfPixelsInCM = 2.54 / 96;
-            var gridSize = FormGridSizeInCM / noOfPixelsInCM;
+            var cmPerPixel = 2.54 / 96;
+            var gridSize = FormGridSizeInCM / cmPerPixel;
             // IEEERemainder rounds the quotient to the nearest integer, so the remainder lies
             // within half a grid step of zero. Subtracting it moves each edge to the nearest
             // grid line. For example, with a 37.8 px grid, a top of 50 gives a remainder of 12.2,
@@ -868,10 +868,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             {
                 if (_formViewCells != null && _formViewCells.Count > 0)
                 {
-                    var cellOneZero = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
-                    if (cellOneZero != null)
+                    var firstCell = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
+                    if (firstCell != null)
                     {
-                        actualHeight = (double)cellOneZero.Height;
+                        actualHeight = firstCell.Height;
                         actualWidth = ViewParts.Body.ActualWidth;
                     }
                 }
@@ -892,7 +892,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             // Dot length 0.1 and gap equal to the grid size put one dot at each grid step along a
             // vertical line. With the vertical lines also one grid step apart, the dots form a
             // dotted grid without drawing any horizontal lines.
-            pen.DashStyle = new DashStyle(new List<double> { SmallDashTickness, gridSize }, 0);
+            pen.DashStyle = new DashStyle(new List<double> { SmallDashThickness, gridSize }, 0);
             pen.DashCap = PenLineCap.Round;
 
             //Can't be drawing too many lines to scree as the app will become too slow.
@@ -935,14 +935,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                 {
                     if (_formViewCells != null)
                     {
-                        var cellOneZero = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
-                        if (cellOneZero != null)
+                        var firstCell = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
+                        if (firstCell != null)
                         {
                             // The cell size excludes page margins, so the margins are added back
                             // to centre the watermark over the first cell including its margin
                             // area.
-                            actualHeight = (double)cellOneZero.Height + (PageMargin.Top + PageMargin.Bottom);
-                            actualWidth = (double)cellOneZero.Width + (PageMargin.Left + PageMargin.Right);
+                            actualHeight = firstCell.Height + (PageMargin.Top + PageMargin.Bottom);
+                            actualWidth = firstCell.Width + (PageMargin.Left + PageMargin.Right);
                         }
                     }
                 }
@@ -961,15 +961,15 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                     // watermark opacity does not alter the shared TextColor brush.
                     var textBrush = new SolidColorBrush(((SolidColorBrush)tw.TextColor).Color) { Opacity = tw.Opacity };
 
-                    FormattedText formatedText = new FormattedText(tw.Text,
+                    FormattedText formattedText = new FormattedText(tw.Text,
                         CultureInfo.CurrentUICulture,
                         FlowDirection.LeftToRight,
                         new Typeface(tw.FontFamily, FontStyles.Normal, FontWeights.Bold, FontStretches.Normal),
                         tw.FontSize,
                         textBrush, VisualTreeHelper.GetDpi(this).PixelsPerDip);
 
-                    dc.DrawText(formatedText, new Point(actualWidth / 2 - formatedText.Width / 2,
-                                actualHeight / 2 - formatedText.Height / 2));
+                    dc.DrawText(formattedText, new Point(actualWidth / 2 - formattedText.Width / 2,
+                                actualHeight / 2 - formattedText.Height / 2));
                     if (tw.IsDiagonal)
                     {
                         dc.Pop();
@@ -1152,16 +1152,16 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
                     // ready.
                     if (ViewContainerBorder != null && _formViewCells.Count > 0)
                     {
-                        var cellOneZeroZero = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
-                        if (cellOneZeroZero != null)
+                        var firstCell = _formViewCells.FirstOrDefault(c => c.ColumnIndex == 0 && c.RowIndex == 0);
+                        if (firstCell != null)
                         {
                             ViewContainerBorder.HorizontalAlignment = HorizontalAlignment.Left;
                             ViewContainerBorder.VerticalAlignment = VerticalAlignment.Top;
                             // In design mode a multi-cell view shows only the first cell, so the
                             // container is sized to that cell plus padding and pinned to the
                             // top-left corner.
-                            ViewContainerBorder.Height = cellOneZeroZero.Height + (Padding.Top + Padding.Bottom);
-                            ViewContainerBorder.Width = cellOneZeroZero.Width + Padding.Left + Padding.Right;
+                            ViewContainerBorder.Height = firstCell.Height + (Padding.Top + Padding.Bottom);
+                            ViewContainerBorder.Width = firstCell.Width + Padding.Left + Padding.Right;
                         }
                     }
                 }
