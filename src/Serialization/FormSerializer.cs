@@ -222,7 +222,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 
             foreach (var tableElement in tablesContainerElement.Elements())
             {
-                var table = DeserilaizeTable(tableElement);
+                var table = DeserializeTable(tableElement);
 
                 if (table != null)
                 {
@@ -233,12 +233,12 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
             }
         }
 
-        private static FormTable DeserilaizeTable(XElement tableElement)
+        private static FormTable DeserializeTable(XElement tableElement)
         {
-            return DeserilaizeFormTable(tableElement);
+            return DeserializeFormTable(tableElement);
         }
 
-        public static FormTable DeserilaizeFormTable(XElement tableElement)
+        public static FormTable DeserializeFormTable(XElement tableElement)
         {
             var table = new FormTable { Mode = ViewMode.View, };
 

@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
                 return null;
             }
 
-            return FormSerializer.DeserilaizeFormTable(serializedData);
+            return FormSerializer.DeserializeFormTable(serializedData);
         }
     }
 }

@@ -97,10 +97,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
 			{
 				// The version is removed before the lookup so that XML written by an earlier
 				// assembly version still resolves. Only a place holder type is created.
-				Type _renderTargetType = Type.GetType(RemoveVersion(typeAttr.Value));
-				if (_renderTargetType != null && typeof(SubFormViewPlaceHolder).IsAssignableFrom(_renderTargetType))
+				Type subFormType = Type.GetType(RemoveVersion(typeAttr.Value));
+				if (subFormType != null && typeof(SubFormViewPlaceHolder).IsAssignableFrom(subFormType))
 				{
-					subForm = System.Activator.CreateInstance(_renderTargetType) as SubFormViewPlaceHolder;
+					subForm = System.Activator.CreateInstance(subFormType) as SubFormViewPlaceHolder;
 				}
 			}
 
@@ -228,8 +228,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Serialization
             var tablesElement = serializedData.Element("FormTables");
             if (tablesElement != null)
             {
-                IEnumerable<XElement> enumerable = tablesElement.Elements();
-                tables.AddRange(enumerable.Select(FormSerializer.DeserilaizeFormTable));
+                IEnumerable<XElement> tableElements = tablesElement.Elements();
+                tables.AddRange(tableElements.Select(FormSerializer.DeserializeFormTable));
             }
             return tables;
         }
