@@ -14,14 +14,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Documents
     /// </summary>
     public class FormMultiCellPrintPage : RFPrintPage
     {
-        private readonly int _numberOfThings;
+        private readonly int _viewCount;
         private readonly int _repeatCount;
         private bool _hasRendered;
 
-        public FormMultiCellPrintPage(FormPageSizeInfo pageSizeInfo, int rows, int columns, int cellCount, int numberOfThings, int repeatCount)
+        public FormMultiCellPrintPage(FormPageSizeInfo pageSizeInfo, int rows, int columns, int cellCount, int viewCount, int repeatCount)
             :base(pageSizeInfo)
         {
-            _numberOfThings = numberOfThings;
+            _viewCount = viewCount;
             _repeatCount = repeatCount;
             ColumnsCount = columns;
             RowsCount = rows;
@@ -68,7 +68,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Documents
                 // Splits the visuals into one block per view; with 30 visuals and 3 views each
                 // block holds 10. Zero views divides by zero, and fewer visuals than views gives a
                 // block size of zero.
-                var blockSize = FormVisuals.Count / _numberOfThings;
+                var blockSize = FormVisuals.Count / _viewCount;
                 var blocks = FormVisuals.Select((element, idx) => new { element, idx })
                                         .GroupBy(x => x.idx / blockSize, x => x.element)
                                         .Select(b => b.ToArray())

@@ -193,9 +193,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Documents
                 //add all other non table body items to this page
                 var nonTableBodyItems = items.OfType<IFormControl>() //For PageNumber
                     .Where(e => e.FormControlPrintOption == FormControlPrintOption.Pages);
-                var nonPaginationControlsInSubViews = GetSubViewNonTableItems(c => c.FormControlPrintOption == FormControlPrintOption.Pages);
+                var nonTableSubViewPlaceHolderItems = GetSubViewNonTableItems(c => c.FormControlPrintOption == FormControlPrintOption.Pages);
                 
-                nonTableBodyItems = nonTableBodyItems.Union(nonPaginationControlsInSubViews);
+                nonTableBodyItems = nonTableBodyItems.Union(nonTableSubViewPlaceHolderItems);
 
                 page.LabelVisuals.AddRange(nonTableBodyItems.OfType<FrameworkElement>());
 
