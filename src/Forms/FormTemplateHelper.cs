@@ -285,14 +285,14 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
             foreach (var item in formsByCategory)
             {
                 int? itemInt;
-                int? itemValue;
+                int? itemSubCategory;
                 if (item.FormSubCategory != null)
                 {
                     itemInt = item.FormSubCategory;
                     var type = (FormTemplateType)itemInt.Value;
-                    new FormDataModelRepository(_context).GetFormCategoryAndSubCategory(type, out itemInt, out itemValue);
+                    new FormDataModelRepository(_context).GetFormCategoryAndSubCategory(type, out itemInt, out itemSubCategory);
 
-                    if (itemInt == category && itemValue == subCategory)
+                    if (itemInt == category && itemSubCategory == subCategory)
                     {
                         // itemInt is reset because the out parameter replaced it with the
                         // category; the definition has to be built from the stored form type.
@@ -307,21 +307,21 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
         /// Single-form version of the method above. A null form adds nothing.
         /// </summary>
         private void FillSubCategory(int? subCategory, List<FormTemplateDefinition> listDefinitions,
-  VALNEVIK.Huxley.API.Entities.ICustomForm formsByCategory)
+  VALNEVIK.Huxley.API.Entities.ICustomForm customForm)
         {
-            if (formsByCategory != null)
+            if (customForm != null)
             {
-                if (formsByCategory.FormSubCategory != null)
+                if (customForm.FormSubCategory != null)
                 {
-                    var itemInt = formsByCategory.FormSubCategory;
+                    var itemInt = customForm.FormSubCategory;
                     var type = (FormTemplateType)itemInt.Value;
-                    int? itemValue;
-                    new FormDataModelRepository(_context).GetFormCategoryAndSubCategory(type, out itemInt, out itemValue);
+                    int? itemSubCategory;
+                    new FormDataModelRepository(_context).GetFormCategoryAndSubCategory(type, out itemInt, out itemSubCategory);
 
-                    if (itemValue == subCategory)
+                    if (itemSubCategory == subCategory)
                     {
-                        itemInt = formsByCategory.FormSubCategory;
-                        listDefinitions.Add(new FormTemplateDefinition((FormTemplateType)itemInt.Value, formsByCategory.FormName, formsByCategory.Description));
+                        itemInt = customForm.FormSubCategory;
+                        listDefinitions.Add(new FormTemplateDefinition((FormTemplateType)itemInt.Value, customForm.FormName, customForm.Description));
                     }
                 }
             }

@@ -56,7 +56,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
             var modelsDictionary = new Dictionary<FormDataParams, object>();
             // The input is enumerated once into a list because batching needs Count and GetRange.
             // If the input is already a List, it is used as is.
-            var enumerable = formsParams as List<FormDataParams> ?? formsParams.ToList();
+            var formsParamsList = formsParams as List<FormDataParams> ?? formsParams.ToList();
 
             var formType = GetFormWorkspaceViewModelType(formDefinition);
 
@@ -72,7 +72,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
                     // loaded and the result stays empty.
                     if (Activator.CreateInstance(genericTypes[1], context, null) is IFormDataProvider provider)
                     {
-                        GetDataModelByBatches(modelsDictionary, enumerable, provider, numOfFormsPerBatch);
+                        GetDataModelByBatches(modelsDictionary, formsParamsList, provider, numOfFormsPerBatch);
                     }
                 }
             }
@@ -373,9 +373,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Forms
                     // The stored form bytes are copied into a read-only stream, so loading the
                     // layout cannot write back through it.
                     byte[] formData = customForm.FormData.ToArray();
-                    using (var memberStream = new MemoryStream(formData, false))
+                    using (var memoryStream = new MemoryStream(formData, false))
                     {
-                        formWorkspaceViewModel.Load(memberStream);
+                        formWorkspaceViewModel.Load(memoryStream);
 
                         // The cheque layout from the parameters is applied after the stored form
                         // has been loaded. It only applies when both the view model and the
