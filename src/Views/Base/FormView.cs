@@ -817,9 +817,9 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             // within half a grid step of zero. Subtracting it moves each edge to the nearest
             // grid line. For example, with a 37.8 px grid, a top of 50 gives a remainder of 12.2,
             // so the top becomes 37.8, and a left of 70 gives -5.6, so the left becomes 75.6.
-            var marginTop = Math.IEEERemainder(currentMargin.Top, gridSize);
-            var marginLeft = Math.IEEERemainder(currentMargin.Left, gridSize);
-            currentMargin = new Thickness(currentMargin.Left - marginLeft, currentMargin.Top - marginTop, 0, 0);
+            var topRemainder = Math.IEEERemainder(currentMargin.Top, gridSize);
+            var leftRemainder = Math.IEEERemainder(currentMargin.Left, gridSize);
+            currentMargin = new Thickness(currentMargin.Left - leftRemainder, currentMargin.Top - topRemainder, 0, 0);
             subView.Margin = currentMargin;
         }
 

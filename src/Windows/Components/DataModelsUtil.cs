@@ -293,7 +293,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
                         BindingValueConverterType = attr.BindingValueConverterType,
                         IsVisible = attr.IsVisible,
                         IsRestricted = CheckIfRestricted(context, dataModelType, prop)
-                    }; ;
+                    };
                 }
             }
             return null;
